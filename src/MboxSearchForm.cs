@@ -95,15 +95,16 @@ public sealed class MboxSearchForm : Form
     #region ~ MboxSearchForm
     /// <summary>
     /// The caller's root node is cloned, so ticking boxes here never changes the caller's tree.
-    /// View chooses the search path in searchMails: "Thunderbird" walks ticked nodes by Name, and
-    /// anything else goes through expandNode.
+    /// View chooses the search path in searchMails: the Thunderbird view (the value Dashboard sets,
+    /// ResourceStrings.LookupString(397101577)) walks ticked nodes by Name, and anything else goes
+    /// through expandNode.
     /// </summary>
     public MboxSearchForm(TreeView treeView, string View)
     {
         InitializeComponent();
         strView = View;
         
-        if (strView == "Thunderbird")
+        if (strView == ResourceStrings.LookupString(397101577))
         {
             this.treeViewFolder.Nodes.Add((TreeNode)treeView.Nodes[0].Clone());
         }
@@ -219,7 +220,7 @@ public sealed class MboxSearchForm : Form
     private void searchMails(){
         try
         {
-            if (strView == "Thunderbird")
+            if (strView == ResourceStrings.LookupString(397101577))
             {
                 // Shown through Invoke because this runs on the worker thread.
                 this.Invoke(new MethodInvoker(showPicLodingInStart));
@@ -331,8 +332,8 @@ public sealed class MboxSearchForm : Form
     #region expandNode ~
     /// <summary>
     /// Searches the files below iTreeNode when it or a descendant is ticked. Nodes whose Name
-    /// equals the looked-up container name are only descended into. Nodes tagged ".msf" are opened
-    /// and searched with the filter chosen by the radio buttons.
+    /// equals the looked-up container name are only descended into. Nodes tagged as mailboxes the way
+    /// Dashboard tags them (ResourceStrings.LookupString(397101979)) are opened and searched with the filter chosen by the radio buttons.
     /// </summary>
     private void expandNode(TreeNode iTreeNode)
     {
@@ -361,7 +362,7 @@ public sealed class MboxSearchForm : Form
                 {
                     // A node whose Tag is null throws here, and the catch below then skips its
                     // children too.
-                    if (iTreeNode.Tag.ToString() == ".msf")
+                    if (iTreeNode.Tag.ToString() == ResourceStrings.LookupString(397101979))
                     {
                         // In this view the file path comes from ToolTipText; the Thunderbird path
                         // uses Name.
@@ -638,12 +639,12 @@ public sealed class MboxSearchForm : Form
 
     #region isMailStoreNode ~
     /// <summary>
-    /// Decides which ticked nodes the Thunderbird search opens as files. EndsWith and == are
-    /// case-sensitive, so a name ending in ".MSF" is not accepted.
+    /// Decides which ticked nodes the Thunderbird search opens as files, by the suffixes and names
+    /// that Dashboard's trvBrowser_AfterSelect loads. EndsWith and == are case-sensitive.
     /// </summary>
     private bool isMailStoreNode(TreeNode iTreeNode)
     {
-        return iTreeNode.Name.EndsWith(".msf") || iTreeNode.Name.EndsWith(".wab") || iTreeNode.Name.EndsWith(".wdseml") || iTreeNode.Name.EndsWith(".wdsmap") || iTreeNode.Name.EndsWith(".wdsvcf") || iTreeNode.Name.EndsWith(".wdsvmsg") || iTreeNode.Text == "WABFile" || iTreeNode.Text == "VCardFile" || iTreeNode.Text == "OlkTASK" || iTreeNode.Text == "OlkCONTACT" || iTreeNode.Text == "OlkAPPOINTMENT" || iTreeNode.Text == "OlkNote" || iTreeNode.Text == ResourceStrings.LookupString(397101850) || iTreeNode.Text == ResourceStrings.LookupString(397101839);
+        return iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101979)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101968)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101956)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101186)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101933)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101944)) || iTreeNode.Text == ResourceStrings.LookupString(397101922) || iTreeNode.Text == ResourceStrings.LookupString(397101910) || iTreeNode.Text == ResourceStrings.LookupString(397101898) || iTreeNode.Text == ResourceStrings.LookupString(397101885) || iTreeNode.Text == ResourceStrings.LookupString(397101872) || iTreeNode.Text == ResourceStrings.LookupString(397101861) || iTreeNode.Text == ResourceStrings.LookupString(397101850) || iTreeNode.Text == ResourceStrings.LookupString(397101839);
     }
     #endregion
 

@@ -474,7 +474,7 @@ public sealed class MessageViewForm : Form
         // 
         this._infoLabel.AutoSize = true;
         this._infoLabel.ForeColor = Color.Blue;
-        this._infoLabel.Image = ResourceImages.ta();
+        this._infoLabel.Image = ResourceImages.DetailsImage();
         this._infoLabel.ImageAlign = ContentAlignment.MiddleLeft;
         this._infoLabel.Location = new Point(102, 93);
         this._infoLabel.Name = ResourceStrings.LookupString(397104717);
@@ -520,7 +520,7 @@ public sealed class MessageViewForm : Form
         // 
         // _pictureBox
         // 
-        this._pictureBox.Image = ResourceImages.wc();
+        this._pictureBox.Image = ResourceImages.MailImage();
         this._pictureBox.Location = new Point(14, 14);
         this._pictureBox.Name = ResourceStrings.LookupString(397099906);
         this._pictureBox.Size = new Size(82, 82);
@@ -539,7 +539,7 @@ public sealed class MessageViewForm : Form
         // 
         // _exportEml
         // 
-        this._exportEml.Image = ResourceImages.wl();
+        this._exportEml.Image = ResourceImages.SaveImage();
         this._exportEml.ImageTransparentColor = Color.Magenta;
         this._exportEml.Name = ResourceStrings.LookupString(397110990);
         this._exportEml.Size = new Size(109, 29);
@@ -553,7 +553,7 @@ public sealed class MessageViewForm : Form
         // 
         // _extractAttachments
         // 
-        this._extractAttachments.Image = ResourceImages.wl();
+        this._extractAttachments.Image = ResourceImages.SaveImage();
         this._extractAttachments.ImageTransparentColor = Color.Magenta;
         this._extractAttachments.Name = ResourceStrings.LookupString(397110924);
         this._extractAttachments.Size = new Size(148, 29);
@@ -682,7 +682,7 @@ public sealed class MessageViewForm : Form
         // 
         // _saveMenuItem
         // 
-        this._saveMenuItem.Image = ResourceImages.wl();
+        this._saveMenuItem.Image = ResourceImages.SaveImage();
         this._saveMenuItem.Name = ResourceStrings.LookupString(397110802);
         this._saveMenuItem.Size = new Size(114, 22);
         this._saveMenuItem.Text = ResourceStrings.LookupString(397104301);

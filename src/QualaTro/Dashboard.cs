@@ -29,7 +29,7 @@ namespace QualaTro
         private List<MapiAttachment> MailAttachments = new List<MapiAttachment>();
         private List<string> FilesToConvertList = new List<string>();
         private DirectoryInfo mboxeDir = null;
-        private TLLInterface TllObject = new TLLInterface(ResourceImages.LicenseData(), ResourceStrings.LookupString(397099150));
+        private TLLInterface TllObject = new TLLInterface(ResourceImages.LicensePublicKey(), ResourceStrings.LookupString(397099150));
         private int mailCount = 0;
         private string FileFolder = string.Empty;
         private int filesCount = 0;
@@ -159,6 +159,23 @@ namespace QualaTro
 
         private void btnOpen_Click(object sender, EventArgs e)
         {
+            OpenFile openFileFrm = new OpenFile();
+            if (openFileFrm.ShowDialog() == DialogResult.OK)
+            {
+                FilesToConvertList.AddRange(openFileFrm.GetSelectedFiles());
+                FileFolder = ResourceStrings.LookupString(397101577);
+
+                TreeNode trvRoot = new TreeNode(ResourceStrings.LookupString(397100338), 1, 1);
+                foreach (string path in FilesToConvertList)
+                {
+                    var mailreader = new MboxrdStorageReader(new FileStream(path, FileMode.Open, FileAccess.Read), false);
+                    trvRoot.Nodes.Add(path, Path.GetFileName(path) + " (" + mailreader.GetTotalItemsCount() + " items)", 3, 3).Tag = ResourceStrings.LookupString(397101979);
+                }
+
+                foldersTreeview.Nodes.Clear();
+                foldersTreeview.Nodes.Add(trvRoot);
+                foldersTreeview.ExpandAll();
+            }
         }
 
         private void btnExit_Click(object sender, EventArgs e)

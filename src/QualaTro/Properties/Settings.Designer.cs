@@ -16,5 +16,14 @@ namespace QualaTro.Properties
                 return settings;
             }
         }
+
+        /// <summary>Default output folder for conversions, set in Options.</summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string OutputFolder
+        {
+            get { return (string)this["OutputFolder"]; }
+            set { this["OutputFolder"] = value; }
+        }
     }
 }

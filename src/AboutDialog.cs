@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// <summary>
 /// Window size is fixed, so control positions are hard-coded.
 /// </summary>
-public sealed class AboutDialog2 : Form
+public sealed class AboutDialog : Form
 {
 	private Button websiteButton;
 	private Button okButton;
@@ -13,7 +13,7 @@ public sealed class AboutDialog2 : Form
 	private Label messageLabel;
 	private System.ComponentModel.IContainer components = null;
 
-	public AboutDialog2()
+	public AboutDialog()
 	{
 		InitializeComponent();
 	}
@@ -41,7 +41,7 @@ public sealed class AboutDialog2 : Form
 
 	private void InitializeComponent()
 	{
-		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutDialog2));
+		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutDialog));
 		websiteButton = new Button();
 		okButton = new Button();
 		messageLabel = new Label();
