@@ -39,7 +39,7 @@ namespace QualaTro.Tests
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            if (!thread.Join(TimeSpan.FromSeconds(120)))
+            if (!thread.Join(TimeSpan.FromSeconds(60)))
             {
                 thread.Abort();
                 throw new TimeoutException("the test did not end");
@@ -89,7 +89,7 @@ namespace QualaTro.Tests
 
         public void WaitFor(Func<bool> condition)
         {
-            DateTime end = DateTime.Now.AddSeconds(60);
+            DateTime end = DateTime.Now.AddSeconds(30);
             while (!condition())
             {
                 if (DateTime.Now > end) throw new TimeoutException("waited in vain; seen: " + string.Join(", ", Seen));

@@ -1,0 +1,89 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace QualaTro.Tests
+{
+    public class DashboardTests
+    {
+        [Fact]
+        public void OpenBuildsTheProfileTreeWithItemCounts()
+        {
+            Ui.Run(ui =>
+            {
+                Dashboard dashboard = ui.Open(ui.Start(), Mail.Profile());
+                TreeView tree = Ui.Get<TreeView>(dashboard, "foldersTreeview");
+                string[] texts = Ui.Nodes(tree.Nodes).Select(n => n.Text).ToArray();
+                Assert.Contains("Inbox (3 items)", texts);
+                Assert.Contains("Sub (1 items)", texts);
+                Assert.Contains("INBOX (2 items)", texts);
+                Assert.DoesNotContain(texts, t => t.StartsWith("Inbox.msf"));
+            });
+        }
+
+        [Fact]
+        public void ThunderbirdSourceListsFilesWithTheHiddenSuffixes()
+        {
+            Ui.Run(ui =>
+            {
+                string folder = Mail.Folder();
+                Mail.Mbox(Path.Combine(folder, "a" + ResourceStrings.LookupString(397101979)), Mail.Message("A <a@example.com>", "B <b@example.com>", "One", "Mon, 01 Jan 2024 10:00:00 +0000"));
+                Mail.Mbox(Path.Combine(folder, "plain"), Mail.Message("A <a@example.com>", "B <b@example.com>", "Two", "Mon, 01 Jan 2024 10:00:00 +0000"));
+                Dashboard dashboard = ui.Open(ui.Start(), folder, thunderbird: true);
+                TreeView tree = Ui.Get<TreeView>(dashboard, "foldersTreeview");
+                Assert.Equal(new[] { "a" + ResourceStrings.LookupString(397101979) + " (1 items)" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            });
+        }
+
+        [Fact]
+        public void FolderWithoutMailGivesTheMessageAndAnEmptyTree()
+        {
+            Ui.Run(ui =>
+            {
+                Dashboard dashboard = ui.Open(ui.Start(), Mail.Folder());
+                Assert.Contains("MessageBox:" + ResourceStrings.LookupString(397102078), ui.Seen);
+                Assert.Empty(Ui.Get<TreeView>(dashboard, "foldersTreeview").Nodes);
+            });
+        }
+
+        [Fact]
+        public void SelectingAMailboxListsAndPreviewsItsMessages()
+        {
+            Ui.Run(ui =>
+            {
+                Dashboard dashboard = ui.Open(ui.Start(), Mail.Profile());
+                TreeView tree = Ui.Get<TreeView>(dashboard, "foldersTreeview");
+                ListView list = Ui.Get<ListView>(dashboard, "ReadMessage");
+                tree.SelectedNode = Ui.Node(tree, "Inbox (");
+                ui.WaitFor(() => Ui.Get<ToolStripStatusLabel>(dashboard, "lblMessageCount").Text == ResourceStrings.LookupString(397102273) + 3);
+
+                Assert.Equal(new[] { "Hello Bob", "Report", "" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text));
+                Assert.Equal("Carol <carol@example.com>", list.Items[1].SubItems[1].Text);
+                Assert.Equal(new[] { 0, 1, 0 }, list.Items.Cast<ListViewItem>().Select(i => i.ImageIndex));
+
+                list.Items[1].Selected = true;
+                ui.WaitFor(() => Ui.Get<Label>(dashboard, "lblSubject").Text == ResourceStrings.LookupString(397101475) + "Report");
+                Assert.Equal(ResourceStrings.LookupString(397101526) + "Carol", Ui.Get<Label>(dashboard, "lblMailFrom").Text);
+                ListView attachments = Ui.Get<ListView>(dashboard, "lstMailAttachments");
+                Assert.Equal("report.pdf", attachments.Items.Cast<ListViewItem>().Single().Text);
+                Assert.Equal(12, attachments.Items[0].ImageIndex);
+            });
+        }
+
+        [Fact]
+        public void FileThatIsNoMboxCountsNothingAndListsNothing()
+        {
+            Ui.Run(ui =>
+            {
+                string folder = Mail.Folder();
+                File.WriteAllText(Path.Combine(folder, "notes.txt"), "no mail here\n");
+                Dashboard dashboard = ui.Open(ui.Start(), folder);
+                TreeView tree = Ui.Get<TreeView>(dashboard, "foldersTreeview");
+                tree.SelectedNode = Ui.Node(tree, "notes.txt (0 items)");
+                ui.WaitFor(() => Ui.Get<ToolStripStatusLabel>(dashboard, "lblMessageCount").Text == ResourceStrings.LookupString(397102273) + 0);
+                Assert.Empty(Ui.Get<ListView>(dashboard, "ReadMessage").Items);
+            });
+        }
+    }
+}

@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace QualaTro.Tests
+{
+    public class SearchTests
+    {
+        /// <summary>Shows the search window over the main window's tree, as its Search button does.</summary>
+        private static MboxSearchForm Search(Ui ui, Dashboard dashboard)
+        {
+            MboxSearchForm search = ui.Own(new MboxSearchForm(Ui.Get<TreeView>(dashboard, "foldersTreeview"), Ui.Get<string>(dashboard, "FileFolder")));
+            search.Show();
+            return search;
+        }
+
+        /// <summary>Runs one search with the given criterion and gives the subjects listed, sorted.</summary>
+        private static string[] Find(Ui ui, MboxSearchForm search, string criterion, Action<MboxSearchForm> set = null)
+        {
+            Ui.Get<RadioButton>(search, criterion).Checked = true;
+            set?.Invoke(search);
+            Ui.Click(search, "btnStart_Click");
+            ui.WaitForThread(search, "threadSearchInMBox");
+            return Ui.Get<ListView>(search, "listViewStations").Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text).OrderBy(t => t).ToArray();
+        }
+
+        private static void Text(MboxSearchForm search, string box, string text)
+        {
+            Ui.Get<TextBox>(search, box).Text = text;
+        }
+
+        private static void Date(MboxSearchForm search, string picker, int day)
+        {
+            Ui.Get<DateTimePicker>(search, picker).Value = new DateTime(2024, 1, day, 12, 0, 0);
+        }
+
+        /// <summary>Every criterion of both views' searches, over Inbox (3), Sub (1) and INBOX (2) or the same files by name.</summary>
+        private static void FindsByEveryCriterion(Ui ui, MboxSearchForm search)
+        {
+            Assert.Equal(new[] { "", "Hello Bob", "Sub mail" }, Find(ui, search, "rdoToClicked", s => Text(s, "txtToName", "bob")));
+            Assert.Equal(new[] { "Hello Bob", "Imap one" }, Find(ui, search, "rdoFromClicked", s => Text(s, "txtFromName", "hank")));
+            Assert.Equal(new[] { "Hello Bob", "Hello Bob", "Sub mail" }, Find(ui, search, "rdoSubjectClicked", s => Text(s, "txtSubject", "b")));
+            Assert.Equal(new[] { "Hello Bob", "Report" }, Find(ui, search, "rdoBeforeClicked", s => Date(s, "dateTimePickerbeforeclicked", 3)));
+            Assert.Equal(new[] { "", "Hello Bob", "Imap one", "Sub mail" }, Find(ui, search, "rdoAfterClicked", s => Date(s, "dateTimePickerafterclicked", 4)));
+            Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoSameClicked", s => Date(s, "dateTimePickersameclicked", 2)));
+            Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoAtachClciked"));
+            Assert.Equal(3, Ui.Get<ListView>(search, "listViewStations").Items[0].ImageIndex);
+            Assert.Contains("MessageBox:1" + ResourceStrings.LookupString(397114924), ui.Seen);
+        }
+
+        [Fact]
+        public void ProfileViewSearchesTickedMailboxes()
+        {
+            Ui.Run(ui =>
+            {
+                MboxSearchForm search = Search(ui, ui.Open(ui.Start(), Mail.Profile()));
+                Ui.Get<TreeView>(search, "treeViewFolder").Nodes[0].Checked = true;
+                FindsByEveryCriterion(ui, search);
+            });
+        }
+
+        [Fact]
+        public void ThunderbirdViewSearchesTickedMailboxes()
+        {
+            Ui.Run(ui =>
+            {
+                string profile = Mail.Profile();
+                string folder = Mail.Folder();
+                foreach (string file in new[] { "Mail/Local Folders/Inbox", "Mail/Local Folders/Inbox.sbd/Sub", "ImapMail/imap.example.com/INBOX" })
+                {
+                    File.Copy(Path.Combine(profile, file), Path.Combine(folder, Path.GetFileName(file) + ResourceStrings.LookupString(397101979)));
+                }
+                MboxSearchForm search = Search(ui, ui.Open(ui.Start(), folder, thunderbird: true));
+                Ui.Get<TreeView>(search, "treeViewFolder").Nodes[0].Checked = true;
+                Assert.Equal(new[] { "", "Hello Bob", "Sub mail" }, Find(ui, search, "rdoToClicked", s => Text(s, "txtToName", "bob")));
+                Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoAtachClciked"));
+            });
+        }
+
+        [Fact]
+        public void ProfileViewOpensAMailboxWhoseSubfolderAloneIsTicked()
+        {
+            Ui.Run(ui =>
+            {
+                MboxSearchForm search = Search(ui, ui.Open(ui.Start(), Mail.Profile()));
+                Ui.Node(Ui.Get<TreeView>(search, "treeViewFolder"), "Sub (").Checked = true;
+                Assert.Equal(new[] { "Hello Bob", "Sub mail" }, Find(ui, search, "rdoSubjectClicked", s => Text(s, "txtSubject", "b")));
+            });
+        }
+
+        [Fact]
+        public void SearchWithoutTicksOrCriteriaGivesTheirMessages()
+        {
+            Ui.Run(ui =>
+            {
+                MboxSearchForm search = Search(ui, ui.Open(ui.Start(), Mail.Profile()));
+                Ui.Click(search, "btnStart_Click");
+                Ui.Get<TreeView>(search, "treeViewFolder").Nodes[0].Checked = true;
+                Ui.Click(search, "btnStart_Click");
+                Assert.Equal(new[] { "MessageBox:" + ResourceStrings.LookupString(397115022), "MessageBox:" + ResourceStrings.LookupString(397114963) }, ui.Seen.Where(s => s.StartsWith("MessageBox:")));
+            });
+        }
+
+        [Fact]
+        public void ResultsConvertOpenAndClear()
+        {
+            Ui.Run(ui =>
+            {
+                MboxSearchForm search = Search(ui, ui.Open(ui.Start(), Mail.Profile()));
+                Ui.Get<TreeView>(search, "treeViewFolder").Nodes[0].Checked = true;
+                Find(ui, search, "rdoSubjectClicked", s => Text(s, "txtSubject", "hello"));
+                Ui.Get<CheckBox>(search, "checkBoxSelectAll").Checked = true;
+                string output = Mail.Folder();
+                ui.On<ExportForm>(f =>
+                {
+                    Ui.Get<ComboBox>(f, "cmbFormat").SelectedIndex = 1;
+                    Ui.Get<TextBox>(f, "txtFolder").Text = output;
+                    Ui.Click(f, "btnConvert_Click");
+                });
+                Ui.Click(search, "btnConvert_Click");
+                Assert.Equal(new[] { "Hello Bob (1).eml", "Hello Bob.eml" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
+
+                ListView results = Ui.Get<ListView>(search, "listViewStations");
+                results.Items[1].Selected = true;
+                string window = null;
+                ui.On<MessageViewForm>(f => { window = Ui.Get<Label>(f, "_subject").Text; f.Close(); });
+                Ui.Click(search, "listViewStations_MouseDoubleClick");
+                Assert.Equal(ResourceStrings.LookupString(397101475) + "Hello Bob", window);
+
+                Ui.Click(search, "toolTipSaveAsMsg_Click");
+                Assert.Equal("DemoNoticeDialog", ui.Seen.Last());
+
+                Ui.Click(search, "btnClear_Click");
+                Assert.Empty(results.Items);
+                Assert.Equal("", Ui.Get<TextBox>(search, "txtSubject").Text);
+            });
+        }
+    }
+}

@@ -1,0 +1,189 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using QualaTro.Properties;
+using Xunit;
+
+namespace QualaTro.Tests
+{
+    public class WindowTests
+    {
+        private static Dashboard LoadInbox(Ui ui)
+        {
+            Dashboard dashboard = ui.Open(ui.Start(), Mail.Profile());
+            TreeView tree = Ui.Get<TreeView>(dashboard, "foldersTreeview");
+            tree.SelectedNode = Ui.Node(tree, "Inbox (");
+            ui.WaitFor(() => Ui.Get<ToolStripStatusLabel>(dashboard, "lblMessageCount").Text == ResourceStrings.LookupString(397102273) + 3);
+            ListView list = Ui.Get<ListView>(dashboard, "ReadMessage");
+            list.Items[1].Selected = true;
+            ui.WaitFor(() => Ui.Get<ListView>(dashboard, "lstMailAttachments").Items.Count == 1);
+            return dashboard;
+        }
+
+        [Fact]
+        public void DoubleClickOpensTheMessageWindow()
+        {
+            Ui.Run(ui =>
+            {
+                Dashboard dashboard = LoadInbox(ui);
+                string subject = null;
+                string[] attachments = null;
+                ui.On<MessageViewForm>(f =>
+                {
+                    subject = Ui.Get<Label>(f, "_subject").Text;
+                    attachments = Ui.Get<ListView>(f, "_ExplorerListview").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    Ui.Click(f, "tabPage1_Enter");
+                    Ui.Click(f, "_extractAttachments_Click");
+                    Ui.Click(f, "SaveFileOnClick");
+                    f.Close();
+                });
+                Ui.Click(dashboard, "dbResultProcess_MouseDoubleClick");
+                Assert.Equal(ResourceStrings.LookupString(397101475) + "Report", subject);
+                Assert.Equal(new[] { "report.pdf" }, attachments);
+                Assert.Equal(new[] { "MessageViewForm", "DemoNoticeDialog", "DemoNoticeDialog" }, ui.Seen.Skip(ui.Seen.IndexOf("MessageViewForm")));
+            });
+        }
+
+        [Fact]
+        public void DemoLicenceGatesEverySaveAndWritesNothing()
+        {
+            Ui.Run(ui =>
+            {
+                Dashboard dashboard = LoadInbox(ui);
+                string[] gated = { "saveMessageMSGToolStripMenuItem_Click", "saveMessageEMLToolStripMenuItem_Click", "saveMessageHTMLToolStripMenuItem_Click", "ConvertToPDF_Click",
+                    "saveMessageMHTMLToolStripMenuItem_Click", "lstMailAttachments_DoubleClick", "saveAttachmentsToolStripMenuItem_Click", "EA_Save_PDF_Click", "licenseDetailsToolStripMenuItem_Click" };
+                int before = ui.Seen.Count;
+                foreach (string handler in gated) Ui.Click(dashboard, handler);
+                Assert.Equal(Enumerable.Repeat("DemoNoticeDialog", gated.Length), ui.Seen.Skip(before));
+            });
+        }
+
+        [Fact]
+        public void SelectMenuAndCheckAllBoxTickMessages()
+        {
+            Ui.Run(ui =>
+            {
+                Dashboard dashboard = LoadInbox(ui);
+                ListView list = Ui.Get<ListView>(dashboard, "ReadMessage");
+                Ui.Click(dashboard, "selectAllToolStripMenuItem_Click");
+                Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.True(i.Checked));
+                Ui.Click(dashboard, "unSelectImageFilesToolStripMenuItem_Click");
+                Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.False(i.Checked));
+                Ui.Get<CheckBox>(dashboard, "chkAll").Checked = true;
+                Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.True(i.Checked));
+            });
+        }
+
+        [Fact]
+        public void DetailsAndAttachmentsLabelsTogglePanelAndTab()
+        {
+            Ui.Run(ui =>
+            {
+                Dashboard dashboard = LoadInbox(ui);
+                TabControl tabs = Ui.Get<TabControl>(dashboard, "tabDashboard");
+                Ui.Click(dashboard, "lblClick_Click");
+                Assert.Equal(1, tabs.SelectedIndex);
+                bool shown = Ui.Get<Panel>(dashboard, "panDashboard").Visible;
+                Ui.Click(dashboard, "lblDetails_Click");
+                Assert.Equal(0, tabs.SelectedIndex);
+                Assert.NotEqual(shown, Ui.Get<Panel>(dashboard, "panDashboard").Visible);
+            });
+        }
+
+        [Fact]
+        public void OptionsFolderIsKeptAndStartsTheConverter()
+        {
+            string kept = Settings.Default.OutputFolder;
+            try
+            {
+                Ui.Run(ui =>
+                {
+                    Dashboard dashboard = ui.Start();
+                    string folder = Mail.Folder();
+                    ui.On<OptionsDialog>(d => { Ui.Get<TextBox>(d, "txtFolder").Text = "elsewhere"; Ui.Click(d, "btnCancel_Click"); });
+                    Ui.Click(dashboard, "optionsToolStripMenuItem_Click");
+                    ui.On<OptionsDialog>(d => { Ui.Get<TextBox>(d, "txtFolder").Text = folder; Ui.Click(d, "btnOk_Click"); });
+                    Ui.Click(dashboard, "optionsToolStripMenuItem_Click");
+                    Settings.Default.Reload();
+                    Assert.Equal(folder, Settings.Default.OutputFolder);
+                    Assert.Equal(folder, Ui.Get<TextBox>(new ExportForm(new System.Collections.Generic.List<Aspose.Email.Mapi.MapiMessage>()), "txtFolder").Text);
+                });
+            }
+            finally
+            {
+                Settings.Default.OutputFolder = kept;
+                Settings.Default.Save();
+            }
+        }
+
+        [Fact]
+        public void AboutOpensAndOkClosesIt()
+        {
+            Ui.Run(ui =>
+            {
+                Dashboard dashboard = ui.Start();
+                DialogResult result = DialogResult.None;
+                ui.On<AboutDialog>(d => { Ui.Click(d, "OkButton_Click"); result = d.DialogResult; });
+                Ui.Click(dashboard, "ResetDashboard_Click");
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Contains("AboutDialog", ui.Seen);
+            });
+        }
+
+        [Fact]
+        public void ClosingAsksAndOnlyYesCloses()
+        {
+            Ui.Run(ui =>
+            {
+                Dashboard dashboard = ui.Start();
+                ui.OnMessage(DialogResult.No);
+                dashboard.Close();
+                Assert.True(dashboard.Visible);
+                ui.OnMessage(DialogResult.Yes);
+                dashboard.Close();
+                Assert.True(dashboard.IsDisposed || !dashboard.Visible);
+                Assert.Equal(2, ui.Seen.Count(s => s == "MessageBox:" + ResourceStrings.LookupString(397102107)));
+            });
+        }
+
+        [Fact]
+        public void OpenFilesAtStartGoIntoTheTreeAndLoad()
+        {
+            Ui.Run(ui =>
+            {
+                string folder = Mail.Folder();
+                string suffix = ResourceStrings.LookupString(397101979);
+                Mail.Mbox(Path.Combine(folder, "one." + suffix), Mail.Message("A <a@example.com>", "B <b@example.com>", "First", "Mon, 01 Jan 2024 10:00:00 +0000"),
+                    Mail.Message("A <a@example.com>", "B <b@example.com>", "Second", "Mon, 01 Jan 2024 11:00:00 +0000"));
+                Mail.Mbox(Path.Combine(folder, "two." + suffix), Mail.Message("A <a@example.com>", "B <b@example.com>", "Third", "Mon, 01 Jan 2024 12:00:00 +0000"));
+                ui.On<OpenFile>(f =>
+                {
+                    foreach (string file in Directory.GetFiles(folder)) f.AddFile(new FileInfo(file));
+                    Ui.Get<CheckBox>(f, "chkAllFiles").Checked = true;
+                    Ui.Click(f, "btnConvert_Click");
+                });
+                Dashboard dashboard = ui.Start();
+                TreeView tree = Ui.Get<TreeView>(dashboard, "foldersTreeview");
+                Assert.Equal(new[] { "one." + suffix + " (2 items)", "two." + suffix + " (1 items)" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
+                Assert.Equal(2, Ui.Get<System.Collections.Generic.List<string>>(dashboard, "FilesToConvertList").Count);
+
+                tree.SelectedNode = Ui.Node(tree, "one.");
+                ui.WaitFor(() => Ui.Get<ListView>(dashboard, "ReadMessage").Items.Count == 2);
+            });
+        }
+
+        [Fact]
+        public void ResizingRelaysTheDetailsPane()
+        {
+            Ui.Run(ui =>
+            {
+                Dashboard dashboard = ui.Start();
+                Assert.Equal(new Point(350, 16), Ui.Get<Label>(dashboard, "lblClick").Location);
+                dashboard.Size = new Size(900, 600);
+                Assert.Equal(new Point(180, 16), Ui.Get<Label>(dashboard, "lblClick").Location);
+                Assert.Equal(new Point(75, 8), Ui.Get<Label>(dashboard, "lblLogo").Location);
+            });
+        }
+    }
+}
