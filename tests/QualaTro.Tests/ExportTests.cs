@@ -43,7 +43,11 @@ namespace QualaTro.Tests
                 }
 
                 Assert.Equal(new[] { "Hello Bob.msg", "NoSubject.msg", "Report.msg" }, Directory.GetFiles(Path.Combine(output, "0")).Select(Path.GetFileName).OrderBy(n => n));
-                Assert.All(Directory.GetFiles(Path.Combine(output, "0")), f => Assert.Equal(new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }, File.ReadAllBytes(f).Take(4)));
+                using (OpenMcdf.RootStorage msg = OpenMcdf.RootStorage.OpenRead(Path.Combine(output, "0", "Report.msg")))
+                using (StreamReader subject = new StreamReader(msg.OpenStream("__substg1.0_0037001F"), System.Text.Encoding.Unicode))
+                {
+                    Assert.Equal("Report", subject.ReadToEnd().TrimEnd('\0'));
+                }
                 MimeMessage eml = MimeMessage.Load(Path.Combine(output, "1", "Report.eml"));
                 Assert.Equal("report.pdf", eml.Attachments.OfType<MimePart>().Single().FileName);
                 string html = File.ReadAllText(Path.Combine(output, "2", "Hello Bob.html"));
@@ -86,6 +90,27 @@ namespace QualaTro.Tests
                 Assert.Equal(new[] { "Hello Bob (1).eml", "Hello Bob.eml", "Imap one.eml", "NoSubject.eml", "Report.eml", "Sub mail.eml" },
                     Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
                 Assert.DoesNotContain(Ui.Nodes(Ui.Get<TreeView>(dashboard, "foldersTreeview").Nodes), n => n.Checked);
+            });
+        }
+
+        [Fact]
+        public void SaveFoldersReadsThunderbirdViewMailboxesByName()
+        {
+            Ui.Run(ui =>
+            {
+                string profile = Mail.Profile();
+                string folder = Mail.Folder();
+                File.Copy(Path.Combine(profile, "Mail", "Local Folders", "Inbox"), Path.Combine(folder, "Inbox" + ResourceStrings.LookupString(397101979)));
+                Dashboard dashboard = ui.Open(ui.Start(), folder, thunderbird: true);
+                string output = Mail.Folder();
+                ui.On<ExportTreeDialog>(d =>
+                {
+                    Ui.Get<TreeView>(d, "treeViewFolder").Nodes[0].Checked = true;
+                    ConvertTo(ui, 1, output);
+                    Ui.Click(d, "btnConvert_Click");
+                });
+                Ui.Click(dashboard, "SelectProfile_Click");
+                Assert.Equal(new[] { "Hello Bob.eml", "NoSubject.eml", "Report.eml" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
             });
         }
 
