@@ -51,7 +51,7 @@ public sealed class DemoNoticeDialog : Form
 		FormBorderStyle = FormBorderStyle.FixedDialog;
 		MaximizeBox = false;
 		MinimizeBox = false;
-		StartPosition = FormStartPosition.CenterParent;
+		StartPosition = FormStartPosition.CenterScreen;
 		this.Text = "Demo version";
 		this.ResumeLayout(false);
 	}

@@ -153,7 +153,7 @@ public sealed class ExportForm : Form
 		FormBorderStyle = FormBorderStyle.FixedDialog;
 		MaximizeBox = false;
 		MinimizeBox = false;
-		StartPosition = FormStartPosition.CenterParent;
+		StartPosition = FormStartPosition.CenterScreen;
 		this.Text = "Convert messages";
 		this.ResumeLayout(false);
 	}

@@ -113,7 +113,7 @@ public sealed class ExportTreeDialog : Form
 		FormBorderStyle = FormBorderStyle.FixedDialog;
 		MaximizeBox = false;
 		MinimizeBox = false;
-		StartPosition = FormStartPosition.CenterParent;
+		StartPosition = FormStartPosition.CenterScreen;
 		this.Text = "Save folders";
 		this.ResumeLayout(false);
 	}

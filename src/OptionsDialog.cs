@@ -78,7 +78,7 @@ public sealed class OptionsDialog : Form
 		FormBorderStyle = FormBorderStyle.FixedDialog;
 		MaximizeBox = false;
 		MinimizeBox = false;
-		StartPosition = FormStartPosition.CenterParent;
+		StartPosition = FormStartPosition.CenterScreen;
 		this.Text = "Options";
 		this.ResumeLayout(false);
 	}
