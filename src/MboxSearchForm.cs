@@ -332,8 +332,9 @@ public sealed class MboxSearchForm : Form
     #region expandNode ~
     /// <summary>
     /// Searches the files below iTreeNode when it or a descendant is ticked. Nodes whose Name
-    /// equals the looked-up container name are only descended into. Nodes tagged as mailboxes the way
-    /// Dashboard tags them (ResourceStrings.LookupString(397101979)) are opened and searched with the filter chosen by the radio buttons.
+    /// equals the looked-up container name are only descended into. Nodes tagged as mailboxes the
+    /// way Dashboard tags them (ResourceStrings.LookupString(397101979)) are opened and searched
+    /// with the filter chosen by the radio buttons.
     /// </summary>
     private void expandNode(TreeNode iTreeNode)
     {
