@@ -132,6 +132,9 @@ namespace QualaTro.Tests
                 Ui.Click(search, "toolTipSaveAsMsg_Click");
                 Assert.Equal("DemoNoticeDialog", ui.Seen.Last());
 
+                Ui.Click(search, "btnUnStart_Click");
+                Assert.Equal("MessageBox:2" + ResourceStrings.LookupString(397114924), ui.Seen.Last());
+
                 Ui.Click(search, "btnClear_Click");
                 Assert.Empty(results.Items);
                 Assert.Equal("", Ui.Get<TextBox>(search, "txtSubject").Text);
