@@ -198,6 +198,7 @@ namespace QualaTro
             }
 
             foldersTreeview.Nodes.Clear();
+            FilesToConvertList.Clear();
 
             thrDirBrowser = new Thread(ProFolderTree);
             thrBrowser = new Thread(OpenDir);

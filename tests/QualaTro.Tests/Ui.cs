@@ -14,7 +14,7 @@ namespace QualaTro.Tests
     /// <summary>
     /// Runs a test on its own STA thread, pumps its messages while it waits, and answers every
     /// window the program opens that the test did not: with the handler the test gave for that
-    /// window's type, else with Cancel, so that no test waits on a dialog.
+    /// window's type, else with Cancel, so that no test waits on a dialog. A window shown again is answered again.
     /// </summary>
     internal sealed class Ui
     {
@@ -75,6 +75,7 @@ namespace QualaTro.Tests
 
         private void Answer(object sender, EventArgs e)
         {
+            known.RemoveWhere(f => !f.Visible);
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!form.Visible || !known.Add(form)) continue;

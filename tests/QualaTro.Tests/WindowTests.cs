@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using QualaTro.Properties;
 using Xunit;
@@ -170,6 +171,42 @@ namespace QualaTro.Tests
 
                 tree.SelectedNode = Ui.Node(tree, "one.");
                 ui.WaitFor(() => Ui.Get<ListView>(dashboard, "ReadMessage").Items.Count == 2);
+            });
+        }
+
+        [Fact]
+        public void FolderWalkListsOnlyTheFilesNamedAsMailFiles()
+        {
+            Ui.Run(ui =>
+            {
+                string folder = Mail.Folder();
+                string inbox = Mail.Mbox(Path.Combine(folder, ResourceStrings.LookupString(397101979)));
+                string sent = Mail.Mbox(Path.Combine(folder, "sub", ResourceStrings.LookupString(397101922)));
+                Mail.Mbox(Path.Combine(folder, "notes.txt"));
+                OpenFile open = ui.Own(new OpenFile());
+                open.Show();
+                typeof(OpenFile).GetMethod("AddFileToList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(open, new object[] { new DirectoryInfo(folder) });
+                Assert.Equal(new[] { inbox, sent }, Ui.Get<ListView>(open, "lvwFiles").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+            });
+        }
+
+        [Fact]
+        public void OpeningAFolderReplacesTheOpenedFilesForSearch()
+        {
+            Ui.Run(ui =>
+            {
+                string file = Mail.Mbox(Path.Combine(Mail.Folder(), "one." + ResourceStrings.LookupString(397101979)), Mail.Message("A <a@example.com>", "B <b@example.com>", "First", "Mon, 01 Jan 2024 10:00:00 +0000"));
+                ui.On<OpenFile>(f =>
+                {
+                    f.AddFile(new FileInfo(file));
+                    Ui.Get<CheckBox>(f, "chkAllFiles").Checked = true;
+                    Ui.Click(f, "btnConvert_Click");
+                });
+                Dashboard dashboard = ui.Open(ui.Start(), Mail.Folder());
+                int before = ui.Seen.Count;
+                Ui.Click(dashboard, "btnSearch_Click");
+                ui.WaitForThread(dashboard, "thrBrowser");
+                Assert.Equal("PathResolver", ui.Seen[before]);
             });
         }
 
