@@ -640,12 +640,12 @@ public sealed class MboxSearchForm : Form
 
     #region isMailStoreNode ~
     /// <summary>
-    /// Decides which ticked nodes the Thunderbird search opens as files, by the suffixes and names
-    /// that Dashboard's trvBrowser_AfterSelect loads. EndsWith and == are case-sensitive.
+    /// Decides which ticked nodes the Thunderbird search opens as files, by the suffixes that
+    /// Dashboard's trvBrowser_AfterSelect loads. EndsWith is case-sensitive.
     /// </summary>
     private bool isMailStoreNode(TreeNode iTreeNode)
     {
-        return iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101979)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101968)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101956)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101186)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101933)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101944)) || iTreeNode.Text == ResourceStrings.LookupString(397101922) || iTreeNode.Text == ResourceStrings.LookupString(397101910) || iTreeNode.Text == ResourceStrings.LookupString(397101898) || iTreeNode.Text == ResourceStrings.LookupString(397101885) || iTreeNode.Text == ResourceStrings.LookupString(397101872) || iTreeNode.Text == ResourceStrings.LookupString(397101861) || iTreeNode.Text == ResourceStrings.LookupString(397101850) || iTreeNode.Text == ResourceStrings.LookupString(397101839);
+        return iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101979)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101968)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101956)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101186)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101933)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101944)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101922)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101910)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101898)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101885)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101872)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101861)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101850)) || iTreeNode.Name.EndsWith(ResourceStrings.LookupString(397101839));
     }
     #endregion
 

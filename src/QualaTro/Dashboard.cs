@@ -632,11 +632,11 @@ namespace QualaTro
                     if (e.Node.Name.EndsWith(ResourceStrings.LookupString(397101979)) || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101968))
                         || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101956)) || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101186))
                         || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101933)) || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101944))
-                        || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101968)) || e.Node.Text == ResourceStrings.LookupString(397101922)
-                        || e.Node.Text == ResourceStrings.LookupString(397101910) || e.Node.Text == ResourceStrings.LookupString(397101898)
-                        || e.Node.Text == ResourceStrings.LookupString(397101885) || e.Node.Text == ResourceStrings.LookupString(397101872)
-                        || e.Node.Text == ResourceStrings.LookupString(397101861) || e.Node.Text == ResourceStrings.LookupString(397101850)
-                        || e.Node.Text == ResourceStrings.LookupString(397101839))
+                        || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101968)) || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101922))
+                        || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101910)) || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101898))
+                        || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101885)) || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101872))
+                        || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101861)) || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101850))
+                        || e.Node.Name.EndsWith(ResourceStrings.LookupString(397101839)))
                     {
                         e.Node.SelectedImageIndex = 3;
                         var reader = new FileStream(e.Node.Name, FileMode.Open, FileAccess.Read);

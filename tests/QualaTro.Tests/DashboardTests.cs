@@ -30,9 +30,13 @@ namespace QualaTro.Tests
                 string folder = Mail.Folder();
                 Mail.Mbox(Path.Combine(folder, "a" + ResourceStrings.LookupString(397101979)), Mail.Message("A <a@example.com>", "B <b@example.com>", "One", "Mon, 01 Jan 2024 10:00:00 +0000"));
                 Mail.Mbox(Path.Combine(folder, "plain"), Mail.Message("A <a@example.com>", "B <b@example.com>", "Two", "Mon, 01 Jan 2024 10:00:00 +0000"));
+                Mail.Mbox(Path.Combine(folder, "s" + ResourceStrings.LookupString(397101922)), Mail.Message("A <a@example.com>", "B <b@example.com>", "Three", "Mon, 01 Jan 2024 10:00:00 +0000"), Mail.Message("A <a@example.com>", "B <b@example.com>", "Four", "Mon, 01 Jan 2024 10:00:00 +0000"));
                 Dashboard dashboard = ui.Open(ui.Start(), folder, thunderbird: true);
                 TreeView tree = Ui.Get<TreeView>(dashboard, "foldersTreeview");
-                Assert.Equal(new[] { "a" + ResourceStrings.LookupString(397101979) + " (1 items)" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "a" + ResourceStrings.LookupString(397101979) + " (1 items)", "s" + ResourceStrings.LookupString(397101922) + " (2 items)" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
+
+                tree.SelectedNode = Ui.Node(tree, "s" + ResourceStrings.LookupString(397101922));
+                ui.WaitFor(() => Ui.Get<ToolStripStatusLabel>(dashboard, "lblMessageCount").Text == ResourceStrings.LookupString(397102273) + 2);
             });
         }
 

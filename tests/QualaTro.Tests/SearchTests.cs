@@ -70,7 +70,7 @@ namespace QualaTro.Tests
                 string folder = Mail.Folder();
                 foreach (string file in new[] { "Mail/Local Folders/Inbox", "Mail/Local Folders/Inbox.sbd/Sub", "ImapMail/imap.example.com/INBOX" })
                 {
-                    File.Copy(Path.Combine(profile, file), Path.Combine(folder, Path.GetFileName(file) + ResourceStrings.LookupString(397101979)));
+                    File.Copy(Path.Combine(profile, file), Path.Combine(folder, Path.GetFileName(file) + ResourceStrings.LookupString(file.EndsWith("Sub") ? 397101922 : 397101979)));
                 }
                 MboxSearchForm search = Search(ui, ui.Open(ui.Start(), folder, thunderbird: true));
                 Ui.Get<TreeView>(search, "treeViewFolder").Nodes[0].Checked = true;
