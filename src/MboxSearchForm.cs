@@ -148,7 +148,6 @@ public sealed class MboxSearchForm : Form
     private void btnStart_Click(object sender, EventArgs e)
     {
         btnStart.Enabled = false;
-        btnUnStart.Enabled = true;
 
         // getIsMarked only ever sets the flag to true, so it is cleared before each check.
         isMarked = false;
@@ -170,7 +169,13 @@ public sealed class MboxSearchForm : Form
             
             // The search runs on its own thread so the form keeps responding; controls are changed
             // from it only through Invoke. It is a foreground thread, so a running search keeps
-            // the process alive after the form closes.
+            // the process alive after the form closes. A search still running is stopped first,
+            // so only one worker fills the rows and the message lists.
+            if (threadSearchInMBox != null)
+            {
+                threadSearchInMBox.Abort();
+            }
+            btnUnStart.Enabled = true;
             threadSearchInMBox = new Thread(new ThreadStart(RunSearch));
             threadSearchInMBox.Start();
           
@@ -401,6 +406,7 @@ public sealed class MboxSearchForm : Form
                         {
                             ExpandNode7(mboxReader);
                         }
+                        fs.Close();
 
                         this.Invoke(new MethodInvoker(hidePicLodingAfterSearch));                    
                     }
@@ -682,6 +688,7 @@ public sealed class MboxSearchForm : Form
 
                         message = MapiMessage.FromMailMessage(mboxReader.ReadNextMessage());
                     }
+                    fs.Close();
                 }
             }
             catch (Exception)
@@ -730,6 +737,7 @@ public sealed class MboxSearchForm : Form
 
                         message = MapiMessage.FromMailMessage(mboxReader.ReadNextMessage());
                     }
+                    fs.Close();
                 }
             }
             catch (Exception)
@@ -776,6 +784,7 @@ public sealed class MboxSearchForm : Form
 
                         message = MapiMessage.FromMailMessage(mboxReader.ReadNextMessage());
                     }
+                    fs.Close();
                 }
             }
             catch (Exception)
@@ -822,6 +831,7 @@ public sealed class MboxSearchForm : Form
 
                         message = MapiMessage.FromMailMessage(mboxReader.ReadNextMessage());
                     }
+                    fs.Close();
                 }
             }
             catch (Exception)
@@ -868,6 +878,7 @@ public sealed class MboxSearchForm : Form
 
                         message = MapiMessage.FromMailMessage(mboxReader.ReadNextMessage());
                     }
+                    fs.Close();
                 }
             }
             catch (Exception)
@@ -914,6 +925,7 @@ public sealed class MboxSearchForm : Form
 
                         message = MapiMessage.FromMailMessage(mboxReader.ReadNextMessage());
                     }
+                    fs.Close();
                 }
             }
             catch (Exception)
@@ -960,6 +972,7 @@ public sealed class MboxSearchForm : Form
 
                         message = MapiMessage.FromMailMessage(mboxReader.ReadNextMessage());
                     }
+                    fs.Close();
                 }
             }
             catch (Exception)
@@ -1230,7 +1243,7 @@ public sealed class MboxSearchForm : Form
             DemoNoticeDialog obj = new DemoNoticeDialog();
             obj.ShowDialog();
         }
-        else
+        else if (listViewStations.SelectedItems.Count > 0)
         {
             // The selected row's position indexes lstMapi. MultiSelect is off, so SelectedItems[0]
             // is the only selection.
@@ -1283,7 +1296,7 @@ public sealed class MboxSearchForm : Form
             DemoNoticeDialog obj = new DemoNoticeDialog();
             obj.ShowDialog();
         }
-        else
+        else if (listViewStations.SelectedItems.Count > 0)
         {
             MailMessage msg = lstMapi[listViewStations.Items.IndexOf(listViewStations.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
 
@@ -1328,7 +1341,7 @@ public sealed class MboxSearchForm : Form
             DemoNoticeDialog obj = new DemoNoticeDialog();
             obj.ShowDialog();
         }       
-        else
+        else if (listViewStations.SelectedItems.Count > 0)
         {
             MailMessage msg = lstMapi[listViewStations.Items.IndexOf(listViewStations.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
 
@@ -1362,6 +1375,7 @@ public sealed class MboxSearchForm : Form
                 TextWriter tw = new StreamWriter(fs);
                 tw.Write(msg.Body);
                 tw.Flush();
+                tw.Close();
             }
         }
     }
@@ -1378,7 +1392,7 @@ public sealed class MboxSearchForm : Form
             DemoNoticeDialog obj = new DemoNoticeDialog();
             obj.ShowDialog();
         }
-        else
+        else if (listViewStations.SelectedItems.Count > 0)
         {
             MailMessage msg = lstMapi[listViewStations.Items.IndexOf(listViewStations.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
 
@@ -1423,7 +1437,7 @@ public sealed class MboxSearchForm : Form
             DemoNoticeDialog obj = new DemoNoticeDialog();
             obj.ShowDialog();
         }
-        else
+        else if (listViewStations.SelectedItems.Count > 0)
         {
             MailMessage msg = lstMapi[listViewStations.Items.IndexOf(listViewStations.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
 
@@ -1894,7 +1908,7 @@ public sealed class MboxSearchForm : Form
         this.rdoBeforeClicked.Name = "rdoBeforeClicked";
         this.rdoBeforeClicked.Size = new System.Drawing.Size(105, 17);
         this.rdoBeforeClicked.TabIndex = 17;
-        this.rdoBeforeClicked.Text = "On or After Date";
+        this.rdoBeforeClicked.Text = "Arrived before";
         this.rdoBeforeClicked.UseVisualStyleBackColor = true;
         this.rdoBeforeClicked.CheckedChanged += new System.EventHandler(this.rdoBeforeClicked_CheckedChanged);
         // 
@@ -1905,7 +1919,7 @@ public sealed class MboxSearchForm : Form
         this.rdoAfterClicked.Name = "rdoAfterClicked";
         this.rdoAfterClicked.Size = new System.Drawing.Size(96, 17);
         this.rdoAfterClicked.TabIndex = 15;
-        this.rdoAfterClicked.Text = "Arrived before";
+        this.rdoAfterClicked.Text = "On or After Date";
         this.rdoAfterClicked.UseVisualStyleBackColor = true;
         this.rdoAfterClicked.CheckedChanged += new System.EventHandler(this.rdoAfterClicked_CheckedChanged);
         // 

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Aspose.Email.Mapi;
 using Aspose.Email;
 using System.Text.RegularExpressions;
+using Ganss.Xss;
 
 public sealed class MessageViewForm : Form
 {
@@ -78,7 +79,7 @@ public sealed class MessageViewForm : Form
         this._cc.Text = ResourceStrings.LookupString(397101500) + mailItem.DisplayCc;
         this._bcc.Text = ResourceStrings.LookupString(397101488) + mailItem.DisplayBcc;
         this._subject.Text = ResourceStrings.LookupString(397101475) + mailItem.Subject;
-        this._webBrowser1.DocumentText = mailItem.BodyHtml;
+        this._webBrowser1.DocumentText = new HtmlSanitizer().SanitizeDocument(mailItem.BodyHtml);
         this._headerPanel.Visible = true;
 
         if (mailItem.Flags.HasFlag(MapiMessageFlags.MSGFLAG_HASATTACH))
@@ -131,6 +132,7 @@ public sealed class MessageViewForm : Form
         {
             DemoNoticeDialog t = new DemoNoticeDialog();
             t.ShowDialog();
+            t.Dispose();
         }
         else
         {
@@ -138,6 +140,7 @@ public sealed class MessageViewForm : Form
             mails.Add(GetMessage());
             ExportForm exportForm = new ExportForm(mails);
             exportForm.ShowDialog();
+            exportForm.Dispose();
         }
     }
 
@@ -153,6 +156,7 @@ public sealed class MessageViewForm : Form
         {
             DemoNoticeDialog t = new DemoNoticeDialog();
             t.ShowDialog();
+            t.Dispose();
         }
         else
         {
@@ -191,9 +195,9 @@ public sealed class MessageViewForm : Form
                         #endregion Extract attachments.
                     }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                //Occured a failure exporting the item.
+                MessageBox.Show(ex.Message, "File Extraction", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }
@@ -231,7 +235,7 @@ public sealed class MessageViewForm : Form
             {
                 attachments.Add(item);
                 ListViewItem lvi = new ListViewItem();
-                string fileExt = Path.GetExtension(item.FileName);
+                string fileExt = Path.GetExtension(item.FileName) ?? string.Empty;
 
                 lvi.Text = item.FileName;
 
@@ -275,7 +279,7 @@ public sealed class MessageViewForm : Form
                 {
                     lvi.ImageIndex = 9;
                 }
-                else if (fileExt.StartsWith(".m"))
+                else if (fileExt.StartsWith(".m") && fileExt != ".mov")
                 {
                     lvi.ImageIndex = 10;
                 }
@@ -314,6 +318,7 @@ public sealed class MessageViewForm : Form
         {
             DemoNoticeDialog t = new DemoNoticeDialog();
             t.ShowDialog();
+            t.Dispose();
         }
         else
         {
@@ -363,7 +368,7 @@ public sealed class MessageViewForm : Form
             do
             {
                 ++i;
-                filepath = Path.Combine(Dir, string.Format("{0} ({1}) {2}{3}", filename, i, extension, ini));
+                filepath = Path.Combine(Dir, string.Format("{0}{3}({1}){2}", filename, i, extension, ini));
             }
             while (File.Exists(filepath));
         }

@@ -10,6 +10,7 @@ using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Mbox;
 using TreeksLicensingLibrary2.EasyIntegration;
 using Aspose.Email;
+using Ganss.Xss;
 using ThreadState = System.Threading.ThreadState;
 
 
@@ -170,6 +171,7 @@ namespace QualaTro
                 {
                     var mailreader = new MboxrdStorageReader(new FileStream(path, FileMode.Open, FileAccess.Read), false);
                     trvRoot.Nodes.Add(path, Path.GetFileName(path) + " (" + mailreader.GetTotalItemsCount() + " items)", 3, 3).Tag = ResourceStrings.LookupString(397101979);
+                    mailreader.Dispose();
                 }
 
                 foldersTreeview.Nodes.Clear();
@@ -189,7 +191,7 @@ namespace QualaTro
             {
 
 
-                if (pdThread.ThreadState == ThreadState.Running)
+                if (pdThread.IsAlive)
                 {
                     pdThread.Abort();
                     this.pdResult.Visible = false;
@@ -301,28 +303,32 @@ namespace QualaTro
                 }
 
 
-                if (foldersTreeview.Nodes.Count > 0)
+                this.Invoke(new MethodInvoker(delegate
                 {
+                    if (foldersTreeview.Nodes.Count > 0)
+                    {
 
 
 
-                    foldersTreeview.Nodes[0].EnsureVisible();
-                }
+                        foldersTreeview.Nodes[0].EnsureVisible();
+                    }
 
 
-                if (filesCount <= 0)
-                {
+                    if (filesCount <= 0)
+                    {
 
-                    MessageBox.Show(ResourceStrings.LookupString(397102078), ResourceStrings.LookupString(397102019),
-                        MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(ResourceStrings.LookupString(397102078), ResourceStrings.LookupString(397102019),
+                            MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                    foldersTreeview.Nodes.Clear();
+                        foldersTreeview.Nodes.Clear();
 
 
-                }
+                    }
+                }));
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -374,6 +380,7 @@ namespace QualaTro
                             var mailreader = new MboxrdStorageReader(reader, false);
 
                             trvNode = new TreeNode(fileName + " (" + mailreader.GetTotalItemsCount() + " items)");
+                            reader.Close();
                             trvNode.Name = path;
                             trvNode.Tag = ResourceStrings.LookupString(397101979);
                             trvNode.ImageIndex = 3;
@@ -443,6 +450,7 @@ namespace QualaTro
                             var mailreader = new MboxrdStorageReader(reader, false);
 
                             var withBlock = mboxeGetTreeNode(trvParNode, files[0].Name.Replace(".sbd", string.Empty) + " (" + mailreader.GetTotalItemsCount() + " items)");
+                            reader.Close();
                             if (!(withBlock.Text == files[0].Name.Replace(".sbd", string.Empty) + " (" + mailreader.GetTotalItemsCount() + " items)"))
                             {
                                 trvNode = new TextTreeNode(files[0].Name + " (" + mailreader.GetTotalItemsCount() + " items)");
@@ -489,11 +497,12 @@ namespace QualaTro
                             var mailreader = new MboxrdStorageReader(reader, false);
 
                             trvChNode = new TextTreeNode(file.Name.Replace(".sbd", string.Empty) + " (" + mailreader.GetTotalItemsCount() + " items)");
+                            reader.Close();
                             trvChNode.SetNodeText(file.FullName);
 
                             try
                             {
-                                if (dir.GetDirectories(file.FullName + ".sbd").Length != 0)
+                                if (dir.GetDirectories(file.Name + ".sbd").Length != 0)
                                 {
                                     trvChNode.Name = "Folder";
                                 }
@@ -566,7 +575,7 @@ namespace QualaTro
             {
 
 
-                if (pdThread.ThreadState == ThreadState.Running)
+                if (pdThread.IsAlive)
                 {
                     pdThread.Abort();
                     this.pdResult.Visible = false;
@@ -592,7 +601,7 @@ namespace QualaTro
         {
             if (pdThread != null)
             {
-                if (pdThread.ThreadState == ThreadState.Running)
+                if (pdThread.IsAlive)
                 {
                     pdThread.Abort();
                     this.pdResult.Visible = false;
@@ -640,6 +649,7 @@ namespace QualaTro
                     {
                         e.Node.SelectedImageIndex = 3;
                         var reader = new FileStream(e.Node.Name, FileMode.Open, FileAccess.Read);
+                        newReader?.Dispose();
                         newReader = new MboxrdStorageReader(reader, false);
                     }
                     else
@@ -652,7 +662,7 @@ namespace QualaTro
                     {
 
 
-                        if (pdThread.ThreadState == ThreadState.Running)
+                        if (pdThread.IsAlive)
                         {
                             pdThread.Abort();
                         }
@@ -677,12 +687,13 @@ namespace QualaTro
                     this.lblStatus.Text = ResourceStrings.LookupString(397101228) + dir.LastWriteTimeUtc.ToLongDateString();
 
                     var reader = new FileStream(((TextTreeNode)e.Node).GetNodeText(), FileMode.Open, FileAccess.Read);
+                    newReader?.Dispose();
                     newReader = new MboxrdStorageReader(reader, false);
                     if (pdThread != null)
                     {
 
 
-                        if (pdThread.ThreadState == ThreadState.Running)
+                        if (pdThread.IsAlive)
                         {
                             pdThread.Abort();
                         }
@@ -737,6 +748,7 @@ namespace QualaTro
                     }
                     catch
                     {
+                        lstViewItem.SubItems.Add(string.Empty);
                     }
 
                     lstViewItem.SubItems.Add(currMessage.Subject);
@@ -752,7 +764,7 @@ namespace QualaTro
                     }
                     catch (Exception ex)
                     {
-                        continue;
+                        currMessage = null;
                     }
 
                     mailCount += 1;
@@ -859,7 +871,7 @@ namespace QualaTro
             {
 
 
-                if (pdThread.ThreadState == ThreadState.Running)
+                if (pdThread.IsAlive)
                 {
                     pdThread.Abort();
                     this.pdResult.Visible = false;
@@ -971,7 +983,7 @@ namespace QualaTro
                     this.lblMailBcc.Text = ResourceStrings.LookupString(397101488) + msg.DisplayBcc;
                     this.lblSubject.Text = ResourceStrings.LookupString(397101475) + msg.Subject;
 
-                    mailViewer.DocumentText = msg.BodyHtml;
+                    mailViewer.DocumentText = new HtmlSanitizer().SanitizeDocument(msg.BodyHtml);
                     ProLoadAttachments(msg);
                 }
             }
@@ -994,7 +1006,7 @@ namespace QualaTro
                         MailAttachments.Add(attachment);
 
                         ListViewItem lstViewItems = new ListViewItem();
-                        var exten = Path.GetExtension(attachment.FileName);
+                        var exten = Path.GetExtension(attachment.FileName) ?? string.Empty;
                         lstViewItems.Text = attachment.FileName;
 
                         if (exten == ".mp3")
@@ -1111,7 +1123,7 @@ namespace QualaTro
         {
             if (this.pdThread != null)
             {
-                if (this.pdThread.ThreadState == ThreadState.Running)
+                if (this.pdThread.IsAlive)
                 {
                     this.pdThread.Abort();
                     this.pdResult.Visible = false;
@@ -1160,7 +1172,7 @@ namespace QualaTro
             {
 
 
-                if (this.pdThread.ThreadState == ThreadState.Running)
+                if (this.pdThread.IsAlive)
                 {
                     this.pdThread.Abort();
                     this.pdResult.Visible = false;
@@ -1228,7 +1240,7 @@ namespace QualaTro
         {
             foreach (ListViewItem item in this.ReadMessage.Items)
             {
-                if (item.ImageIndex == 0 || item.ImageIndex == 1)
+                if (item.ImageIndex == 0)
                 {
                     item.Checked = true;
                 }
@@ -1243,7 +1255,7 @@ namespace QualaTro
         {
             foreach (ListViewItem item in this.ReadMessage.Items)
             {
-                if (item.ImageIndex == 2 || item.ImageIndex == 3)
+                if (item.ImageIndex == 1)
                 {
                     item.Checked = true;
                 }
@@ -1412,6 +1424,7 @@ namespace QualaTro
                 TextWriter txtWriter = new StreamWriter(stream);
                 txtWriter.Write(mapiMsg.BodyRtf);
                 txtWriter.Flush();
+                txtWriter.Close();
             }
 
         }

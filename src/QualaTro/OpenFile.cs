@@ -66,11 +66,11 @@ namespace QualaTro
                 it.Text = f.FullName;
                 if (f.Length < 1024000L)
                 {
-                    it.SubItems.Add(Convert.ToDouble(f.Length / 1000L).ToString() + ResourceStrings.LookupString(397112173));
+                    it.SubItems.Add((Convert.ToDouble(f.Length) / 1000).ToString() + ResourceStrings.LookupString(397112173));
                 }
                 else
                 {
-                    it.SubItems.Add(Convert.ToDouble(f.Length / 1000000L).ToString() + ResourceStrings.LookupString(397109109));
+                    it.SubItems.Add((Convert.ToDouble(f.Length) / 1000000).ToString() + ResourceStrings.LookupString(397109109));
                 }
                 it.SubItems.Add(f.LastWriteTime.ToString());
                 if (invoker == null)
@@ -81,7 +81,7 @@ namespace QualaTro
                 }
                 this.Invoke(invoker);
             }
-            catch (Exception exception)
+            catch (Exception exception) when (!(exception is ThreadAbortException))
             {
                 MessageBox.Show(exception.Message);
             }
@@ -135,8 +135,7 @@ namespace QualaTro
         }
 
         /// <summary>
-        /// Enter and leave set the same colours, so after the first hover the button keeps this
-        /// blue instead of the designer's Navy.
+        /// Enter sets the hover blue; leave restores the designer's Navy.
         /// </summary>
         private void btnBrowseFiles_MouseEnter(object sender, EventArgs e)
         {
@@ -146,7 +145,7 @@ namespace QualaTro
 
         private void btnBrowseFiles_MouseLeave(object sender, EventArgs e)
         {
-            this.btnBrowseFiles.BackColor = Color.FromArgb(0x43, 130, 0xc5);
+            this.btnBrowseFiles.BackColor = Color.Navy;
             this.btnBrowseFiles.ForeColor = Color.White;
         }
 
@@ -188,19 +187,20 @@ namespace QualaTro
 
         private void btnBrowseFolder_MouseLeave(object sender, EventArgs e)
         {
-            this.btnAddFolder.BackColor = Color.FromArgb(0x43, 130, 0xc5);
+            this.btnAddFolder.BackColor = Color.Navy;
             this.btnAddFolder.ForeColor = Color.White;
         }
 
         /// <summary>
         /// Shared by both folder buttons. The list is cleared first, then the scan runs on a
-        /// separate thread so the dialog keeps painting.
+        /// separate thread so the dialog keeps painting; both buttons wait until it ends.
         /// </summary>
         private void btnBrowseFolder_Click(object sender, EventArgs e)
         {
             if (this.fbdFolder.ShowDialog() == DialogResult.OK)
             {
                 this.lvwFiles.Items.Clear();
+                this.btnAddFolder.Enabled = this.btnScanFolder.Enabled = false;
                 this.t = new Thread(new ThreadStart(this.SearchForFileOrFolder));
                 this.t.Start();
             }
@@ -214,7 +214,7 @@ namespace QualaTro
 
         private void btnCancel_MouseLeave(object sender, EventArgs e)
         {
-            this.btnCancel.BackColor = Color.FromArgb(0x43, 130, 0xc5);
+            this.btnCancel.BackColor = Color.Navy;
             this.btnCancel.ForeColor = Color.White;
         }
 
@@ -231,7 +231,7 @@ namespace QualaTro
 
         private void btnConvert_MouseLeave(object sender, EventArgs e)
         {
-            this.btnConvert.BackColor = Color.FromArgb(0x43, 130, 0xc5);
+            this.btnConvert.BackColor = Color.Navy;
             this.btnConvert.ForeColor = Color.White;
         }
 
@@ -330,7 +330,8 @@ namespace QualaTro
             catch (Exception)
             {
             }
-            // Runs even when the scan threw, so an empty result always gets its own message.
+            // Runs even when the scan threw, so an empty result always gets its own message; a scan
+            // stopped with the window ends before it.
             if (this.lvwFiles.Items.Count <= 0)
             {
                 MessageBox.Show(ResourceStrings.LookupString(397112084), ResourceStrings.LookupString(397102131), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -345,6 +346,19 @@ namespace QualaTro
         private void ShowListView()
         {
             this.pbAnimation.Visible = false;
+            this.btnAddFolder.Enabled = this.btnScanFolder.Enabled = true;
+        }
+
+        /// <summary>
+        /// A folder scan still running stops with the window.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (this.t != null)
+            {
+                this.t.Abort();
+            }
+            base.OnFormClosed(e);
         }
 
         protected override void Dispose(bool disposing)

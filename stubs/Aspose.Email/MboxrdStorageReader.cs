@@ -5,9 +5,10 @@ using MimeKit;
 
 namespace Aspose.Email.Storage.Mbox
 {
-    public sealed class MboxrdStorageReader
+    public sealed class MboxrdStorageReader : IDisposable
     {
         private readonly Stream stream;
+        private readonly bool leaveOpen;
         private readonly long start;
         private MimeParser parser;
         private int? count;
@@ -15,7 +16,17 @@ namespace Aspose.Email.Storage.Mbox
         public MboxrdStorageReader(Stream stream, bool leaveOpen)
         {
             this.stream = stream;
+            this.leaveOpen = leaveOpen;
             start = stream.Position;
+        }
+
+        /// <summary>Closes the stream unless the reader was told to leave it open.</summary>
+        public void Dispose()
+        {
+            if (!leaveOpen)
+            {
+                stream.Dispose();
+            }
         }
 
         /// <summary>The next message, or null at the end of the file or where it is no mbox.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -31,9 +32,16 @@ namespace QualaTro.Tests
             Ui.Get<TextBox>(search, box).Text = text;
         }
 
-        private static void Date(MboxSearchForm search, string picker, int day)
+        /// <summary>Sets the date box that the checked option enables.</summary>
+        private static void Date(MboxSearchForm search, int day)
         {
-            Ui.Get<DateTimePicker>(search, picker).Value = new DateTime(2024, 1, day, 12, 0, 0);
+            Ui.Get<SplitContainer>(search, "splitContainer1").Panel2.Controls.OfType<DateTimePicker>().Single(p => p.Enabled).Value = new DateTime(2024, 1, day, 12, 0, 0);
+        }
+
+        /// <summary>The option that shows the given label.</summary>
+        private static string Labelled(MboxSearchForm search, string label)
+        {
+            return Ui.Get<SplitContainer>(search, "splitContainer1").Panel2.Controls.OfType<RadioButton>().Single(r => r.Text == label).Name;
         }
 
         /// <summary>Every criterion of both views' searches, over Inbox (3), Sub (1) and INBOX (2) or the same files by name.</summary>
@@ -42,9 +50,9 @@ namespace QualaTro.Tests
             Assert.Equal(new[] { "", "Hello Bob", "Sub mail" }, Find(ui, search, "rdoToClicked", s => Text(s, "txtToName", "bob")));
             Assert.Equal(new[] { "Hello Bob", "Imap one" }, Find(ui, search, "rdoFromClicked", s => Text(s, "txtFromName", "hank")));
             Assert.Equal(new[] { "Hello Bob", "Hello Bob", "Sub mail" }, Find(ui, search, "rdoSubjectClicked", s => Text(s, "txtSubject", "b")));
-            Assert.Equal(new[] { "Hello Bob", "Report" }, Find(ui, search, "rdoBeforeClicked", s => Date(s, "dateTimePickerbeforeclicked", 3)));
-            Assert.Equal(new[] { "", "Hello Bob", "Imap one", "Sub mail" }, Find(ui, search, "rdoAfterClicked", s => Date(s, "dateTimePickerafterclicked", 4)));
-            Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoSameClicked", s => Date(s, "dateTimePickersameclicked", 2)));
+            Assert.Equal(new[] { "Hello Bob", "Report" }, Find(ui, search, Labelled(search, "Arrived before"), s => Date(s, 3)));
+            Assert.Equal(new[] { "", "Hello Bob", "Imap one", "Sub mail" }, Find(ui, search, Labelled(search, "On or After Date"), s => Date(s, 4)));
+            Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoSameClicked", s => Date(s, 2)));
             Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoAtachClciked"));
             Assert.Equal(3, Ui.Get<ListView>(search, "listViewStations").Items[0].ImageIndex);
             Assert.Contains("MessageBox:1" + ResourceStrings.LookupString(397114924), ui.Seen);
@@ -87,6 +95,27 @@ namespace QualaTro.Tests
                 MboxSearchForm search = Search(ui, ui.Open(ui.Start(), Mail.Profile()));
                 Ui.Node(Ui.Get<TreeView>(search, "treeViewFolder"), "Sub (").Checked = true;
                 Assert.Equal(new[] { "Hello Bob", "Sub mail" }, Find(ui, search, "rdoSubjectClicked", s => Text(s, "txtSubject", "b")));
+            });
+        }
+
+        [Fact]
+        public void StartingAgainReplacesTheRunningSearch()
+        {
+            Ui.Run(ui =>
+            {
+                string profile = Mail.Profile();
+                Mail.Mbox(Path.Combine(profile, "Mail", "Local Folders", "Big"), Enumerable.Range(0, 300).Select(i => Mail.Message("A <a@example.com>", "B <b@example.com>", "Big " + i, "Mon, 01 Jan 2024 10:00:00 +0000")).ToArray());
+                MboxSearchForm search = Search(ui, ui.Open(ui.Start(), profile));
+                Ui.Get<TreeView>(search, "treeViewFolder").Nodes[0].Checked = true;
+                Ui.Get<RadioButton>(search, "rdoSubjectClicked").Checked = true;
+                Text(search, "txtSubject", "big ");
+                Ui.Click(search, "btnStart_Click");
+                Thread first = Ui.Get<Thread>(search, "threadSearchInMBox");
+                Ui.Click(search, "btnStart_Click");
+                ui.WaitFor(() => !first.IsAlive);
+                ui.WaitForThread(search, "threadSearchInMBox");
+                Assert.Equal(300, Ui.Get<ListView>(search, "listViewStations").Items.Count);
+                Assert.Equal(300, Ui.Get<System.Collections.Generic.List<Aspose.Email.Mapi.MapiMessage>>(search, "lstMapi").Count);
             });
         }
 

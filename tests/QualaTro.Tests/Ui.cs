@@ -73,6 +73,14 @@ namespace QualaTro.Tests
             return this;
         }
 
+        /// <summary>Answers the next folder dialog with OK and the given folder.</summary>
+        public Ui OnFolder(FolderBrowserDialog dialog, string folder)
+        {
+            dialog.SelectedPath = folder;
+            handlers.Add(new KeyValuePair<string, Action<Form>>("DialogForm", f => f.DialogResult = DialogResult.OK));
+            return this;
+        }
+
         private void Answer(object sender, EventArgs e)
         {
             known.RemoveWhere(f => !f.Visible);
@@ -97,6 +105,20 @@ namespace QualaTro.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+
+        /// <summary>Runs the action as soon as the list holds the given number of rows, while a worker still fills it.</summary>
+        public void WhenListed(ListView list, int rows, Action action)
+        {
+            System.Windows.Forms.Timer check = new System.Windows.Forms.Timer { Interval = 1 };
+            check.Tick += (sender, e) =>
+            {
+                if (list.Items.Count < rows) return;
+                check.Stop();
+                action();
+            };
+            check.Start();
+            WaitFor(() => !check.Enabled);
         }
 
         public void WaitForThread(object target, string field)

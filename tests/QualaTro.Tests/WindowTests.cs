@@ -2,6 +2,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using QualaTro.Properties;
 using Xunit;
@@ -73,6 +74,10 @@ namespace QualaTro.Tests
                 Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.False(i.Checked));
                 Ui.Get<CheckBox>(dashboard, "chkAll").Checked = true;
                 Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.True(i.Checked));
+                Ui.Click(dashboard, "selectWithAttachmentToolStripMenuItem_Click");
+                Assert.Equal(new[] { false, true, false }, list.Items.Cast<ListViewItem>().Select(i => i.Checked));
+                Ui.Click(dashboard, "selectWithoutAttachmentToolStripMenuItem_Click");
+                Assert.Equal(new[] { true, false, true }, list.Items.Cast<ListViewItem>().Select(i => i.Checked));
             });
         }
 
@@ -187,6 +192,39 @@ namespace QualaTro.Tests
                 open.Show();
                 typeof(OpenFile).GetMethod("AddFileToList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(open, new object[] { new DirectoryInfo(folder) });
                 Assert.Equal(new[] { inbox, sent }, Ui.Get<ListView>(open, "lvwFiles").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+            });
+        }
+
+        [Fact]
+        public void FolderScanRunsOneAtATimeAndStopsWithTheWindow()
+        {
+            Ui.Run(ui =>
+            {
+                string folder = Mail.Folder();
+                string[] files = Enumerable.Range(0, 300).Select(i => Mail.Mbox(Path.Combine(folder, "d" + i, ResourceStrings.LookupString(397101979)))).ToArray();
+                string other = Mail.Folder();
+                Mail.Mbox(Path.Combine(other, ResourceStrings.LookupString(397101979)));
+                OpenFile open = ui.Own(new OpenFile());
+                open.Show();
+                FolderBrowserDialog dialog = Ui.Get<FolderBrowserDialog>(open, "fbdFolder");
+                Button scan = Ui.Get<Button>(open, "btnScanFolder");
+                ListView list = Ui.Get<ListView>(open, "lvwFiles");
+
+                ui.OnFolder(dialog, folder);
+                scan.PerformClick();
+                Thread first = Ui.Get<Thread>(open, "t");
+                ui.WhenListed(list, 5, () => { ui.OnFolder(dialog, other); scan.PerformClick(); });
+                ui.WaitFor(() => !first.IsAlive);
+                ui.WaitForThread(open, "t");
+                Assert.Equal(files.OrderBy(f => f), list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+
+                ui.WaitFor(() => scan.Enabled);
+                int before = ui.Seen.Count;
+                ui.OnFolder(dialog, folder);
+                scan.PerformClick();
+                ui.WhenListed(list, 5, open.Close);
+                ui.WaitForThread(open, "t");
+                Assert.DoesNotContain(ui.Seen.Skip(before), s => s.StartsWith("MessageBox:"));
             });
         }
 
