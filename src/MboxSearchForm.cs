@@ -647,7 +647,7 @@ public sealed class MboxSearchForm : Form
     #region isMailStoreNode ~
     /// <summary>
     /// Decides which ticked nodes the Thunderbird search opens as files, by the suffixes that
-    /// Dashboard's trvBrowser_AfterSelect loads. EndsWith is case-sensitive.
+    /// Dashboard's foldersTreeview_AfterSelect loads. EndsWith is case-sensitive.
     /// </summary>
     private bool isMailStoreNode(TreeNode iTreeNode)
     {

@@ -11,7 +11,6 @@ using Aspose.Email.Storage.Mbox;
 using TreeksLicensingLibrary2.EasyIntegration;
 using Aspose.Email;
 using Ganss.Xss;
-using ThreadState = System.Threading.ThreadState;
 
 
 namespace QualaTro
@@ -26,10 +25,10 @@ namespace QualaTro
         private bool isMax;
         private bool isNormal;
 
-        private List<MailMessage> mailMessages1 = new List<MailMessage>();
+        private List<MailMessage> mailMessages = new List<MailMessage>();
         private List<MapiAttachment> MailAttachments = new List<MapiAttachment>();
         private List<string> FilesToConvertList = new List<string>();
-        private DirectoryInfo mboxeDir = null;
+        private DirectoryInfo mboxDir = null;
         private TLLInterface TllObject = new TLLInterface(ResourceImages.LicensePublicKey(), ResourceStrings.LookupString(397099150));
         private int mailCount = 0;
         private string FileFolder = string.Empty;
@@ -40,7 +39,7 @@ namespace QualaTro
         private IContainer components = null;
         private ToolStrip toolStrip;
         private ToolStripButton btnOpenFile;
-        private ToolStripButton btnSelectProfile;
+        private ToolStripButton btnSave;
         private ToolStripButton btnSearch;
         private ToolStripButton btnBuyNow;
         private ToolStripButton btnLicense;
@@ -64,10 +63,10 @@ namespace QualaTro
         private WebBrowser mailViewer;
         private TabPage tabAttachments;
         private Panel panSaveAttachments;
-        private Label lblLogo;
+        private Label lblSaveAttachments;
         private ListView lstMailAttachments;
         private Panel panHeader;
-        private Label lblClick;
+        private Label lblAttachments;
         private Label lblDetails;
         private Label lblSubject;
         private Label lblDate;
@@ -94,7 +93,7 @@ namespace QualaTro
         private ToolStripMenuItem fileToolStripMenuItem;
         private ToolStripMenuItem openToolStripMenuItem;
         private ToolStripSeparator fileSeparator1;
-        private ToolStripMenuItem selectProfileToolStripMenuItem;
+        private ToolStripMenuItem saveToolStripMenuItem;
         private ToolStripSeparator fileSeparator2;
         private ToolStripMenuItem quitToolStripMenuItem;
         private ToolStripMenuItem helpToolStripMenuItem;
@@ -114,7 +113,7 @@ namespace QualaTro
         private ToolStripButton btnConvert;
         private ImageList treeImages;
         private ToolStripProgressBar pdResult;
-        private ToolStripStatusLabel lblResult;
+        private ToolStripStatusLabel lblStop;
         private PictureBox picLoading;
         private ToolStripMenuItem aboutToolStripMenuItem;
         private SplitContainer detailsSplitContainer;
@@ -128,9 +127,9 @@ namespace QualaTro
 
             Aspose.Email.License license = new Aspose.Email.License();
             license.SetLicense(ResourceStrings.LookupString(397101822));
-            mailMessages1 = new List<Aspose.Email.MailMessage>();
+            mailMessages = new List<Aspose.Email.MailMessage>();
 
-            this.lblClick.Location = new Point(350, 16);
+            this.lblAttachments.Location = new Point(350, 16);
             this.tabDashboard.Location = new Point(0, 110);
             this.tabDashboard.Size = new Size(269, 520);
             this.panDashboard.Size = new Size(450, 120);
@@ -158,7 +157,7 @@ namespace QualaTro
             }
         }
 
-        private void btnOpen_Click(object sender, EventArgs e)
+        private void Dashboard_Shown(object sender, EventArgs e)
         {
             OpenFile openFileFrm = new OpenFile();
             if (openFileFrm.ShowDialog() == DialogResult.OK)
@@ -180,7 +179,7 @@ namespace QualaTro
             }
         }
 
-        private void btnExit_Click(object sender, EventArgs e)
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Application.Exit();
         }
@@ -195,7 +194,7 @@ namespace QualaTro
                 {
                     pdThread.Abort();
                     this.pdResult.Visible = false;
-                    this.lblResult.Visible = false;
+                    this.lblStop.Visible = false;
                 }
             }
 
@@ -232,8 +231,7 @@ namespace QualaTro
 
                         this.Invoke(new MethodInvoker(ShowLoadingImage));
 
-                        TreeNode trvChildNode = new TreeNode();
-                        trvChildNode = sthunderbirdFindFiles(rootDir);
+                        TreeNode trvChildNode = FindThunderbirdFiles(rootDir);
 
                         this.Invoke(new MethodInvoker(delegate
                         {
@@ -249,25 +247,25 @@ namespace QualaTro
                     }
                     else
                     {
-                        TextTreeNode mboxeFolders = new TextTreeNode(ResourceStrings.LookupString(397100338));
-                        mboxeFolders.ImageIndex = 0;
-                        mboxeFolders.SelectedImageIndex = 0;
+                        TextTreeNode mboxFolders = new TextTreeNode(ResourceStrings.LookupString(397100338));
+                        mboxFolders.ImageIndex = 0;
+                        mboxFolders.SelectedImageIndex = 0;
 
                         this.Invoke(new MethodInvoker(ShowLoadingImage));
 
-                        mboxeDir = new DirectoryInfo(BrowserProfile.GetSelectedPath());
+                        mboxDir = new DirectoryInfo(BrowserProfile.GetSelectedPath());
 
 
-                        if (mboxeDir != null && mboxeDir.FullName == BrowserProfile.GetSelectedPath())
+                        if (mboxDir != null && mboxDir.FullName == BrowserProfile.GetSelectedPath())
                         {
-                            foreach (DirectoryInfo subDir in mboxeDir.EnumerateDirectories())
+                            foreach (DirectoryInfo subDir in mboxDir.EnumerateDirectories())
                             {
                                 if (subDir.Name == "Mail" || subDir.Name == "ImapMail")
                                 {
 
                                     foreach (DirectoryInfo d1 in subDir.EnumerateDirectories())
                                     {
-                                        mboxeFolders.Nodes.Add(mboxeFindFiles(d1, mboxeFolders));
+                                        mboxFolders.Nodes.Add(FindMboxFiles(d1, mboxFolders));
 
 
                                     }
@@ -279,11 +277,11 @@ namespace QualaTro
                             }
                         }
 
-                        if (mboxeFolders.Nodes.Count <= 0)
+                        if (mboxFolders.Nodes.Count <= 0)
                         {
-                            mboxeDir = new DirectoryInfo(BrowserProfile.GetSelectedPath());
+                            mboxDir = new DirectoryInfo(BrowserProfile.GetSelectedPath());
 
-                            mboxeFolders.Nodes.Add(mboxeFindFiles(mboxeDir, mboxeFolders));
+                            mboxFolders.Nodes.Add(FindMboxFiles(mboxDir, mboxFolders));
                         }
 
 
@@ -291,7 +289,7 @@ namespace QualaTro
                         this.Invoke(new MethodInvoker(delegate
                         {
                             foldersTreeview.Nodes.Clear();
-                            foldersTreeview.Nodes.Add(mboxeFolders);
+                            foldersTreeview.Nodes.Add(mboxFolders);
                         }));
 
                     }
@@ -339,7 +337,7 @@ namespace QualaTro
 
         }
 
-        private TreeNode sthunderbirdFindFiles(DirectoryInfo dir)
+        private TreeNode FindThunderbirdFiles(DirectoryInfo dir)
         {
             TreeNode trvNode = new TreeNode();
             TreeNode trvChildNode = new TreeNode();
@@ -396,10 +394,10 @@ namespace QualaTro
 
                     foreach (var subDir in dir.EnumerateDirectories())
                     {
-                        TreeNode trvNod = sthunderbirdFindFiles(subDir);
-                        if (trvNod != null)
+                        TreeNode subNode = FindThunderbirdFiles(subDir);
+                        if (subNode != null)
                         {
-                            trvChildNode.Nodes.Add(trvNod);
+                            trvChildNode.Nodes.Add(subNode);
                         }
 
                     }
@@ -423,7 +421,7 @@ namespace QualaTro
 
         }
 
-        private TextTreeNode mboxeFindFiles(DirectoryInfo dir, TextTreeNode trvParNode)
+        private TextTreeNode FindMboxFiles(DirectoryInfo dir, TextTreeNode parentNode)
         {
 
 
@@ -433,9 +431,9 @@ namespace QualaTro
             try
             {
 
-                FileInfo[] rfs = dir.GetFiles();
+                FileInfo[] dirFiles = dir.GetFiles();
 
-                if (dir.GetDirectories().Length != 0 || rfs.Length != 0)
+                if (dir.GetDirectories().Length != 0 || dirFiles.Length != 0)
                 {
 
 
@@ -449,9 +447,9 @@ namespace QualaTro
                             var reader = new FileStream(files[0].FullName, FileMode.Open, FileAccess.Read);
                             var mailreader = new MboxrdStorageReader(reader, false);
 
-                            var withBlock = mboxeGetTreeNode(trvParNode, files[0].Name.Replace(".sbd", string.Empty) + " (" + mailreader.GetTotalItemsCount() + " items)");
+                            var existingNode = FindChildNode(parentNode, files[0].Name.Replace(".sbd", string.Empty) + " (" + mailreader.GetTotalItemsCount() + " items)");
                             reader.Close();
-                            if (!(withBlock.Text == files[0].Name.Replace(".sbd", string.Empty) + " (" + mailreader.GetTotalItemsCount() + " items)"))
+                            if (!(existingNode.Text == files[0].Name.Replace(".sbd", string.Empty) + " (" + mailreader.GetTotalItemsCount() + " items)"))
                             {
                                 trvNode = new TextTreeNode(files[0].Name + " (" + mailreader.GetTotalItemsCount() + " items)");
                                 trvNode.Name = "Folder";
@@ -464,7 +462,7 @@ namespace QualaTro
                             }
                             else
                             {
-                                trvNode = withBlock;
+                                trvNode = existingNode;
                             }
                         }
                         else
@@ -489,7 +487,7 @@ namespace QualaTro
 
 
 
-                    foreach (FileInfo file in rfs)
+                    foreach (FileInfo file in dirFiles)
                     {
                         if (!trvNode.Nodes.ContainsKey(file.Name) && !file.Name.EndsWith(".msf") && !file.Name.EndsWith(".dat"))
                         {
@@ -525,13 +523,13 @@ namespace QualaTro
                     {
                         foreach (DirectoryInfo subDir in dir.EnumerateDirectories())
                         {
-                            var nodeZ1_2 = mboxeFindFiles(subDir, trvNode);
+                            var subNode = FindMboxFiles(subDir, trvNode);
 
-                            var nodeZ2 = mboxeGetTreeNode(trvNode, nodeZ1_2.Text);
+                            var existingNode = FindChildNode(trvNode, subNode.Text);
 
-                            if (!(nodeZ2 == nodeZ1_2))
+                            if (!(existingNode == subNode))
                             {
-                                trvNode.Nodes.Add(nodeZ1_2);
+                                trvNode.Nodes.Add(subNode);
                             }
 
 
@@ -550,14 +548,14 @@ namespace QualaTro
             return trvNode;
         }
 
-        private TextTreeNode mboxeGetTreeNode(TextTreeNode trvParentNode, string node)
+        private TextTreeNode FindChildNode(TextTreeNode trvParentNode, string text)
         {
             TextTreeNode trvNode = new TextTreeNode();
-            foreach (TextTreeNode nod in trvParentNode.Nodes)
+            foreach (TextTreeNode child in trvParentNode.Nodes)
             {
-                if (nod.Text == node)
+                if (child.Text == text)
                 {
-                    trvNode = nod;
+                    trvNode = child;
                     break;
                 }
 
@@ -567,7 +565,7 @@ namespace QualaTro
             return trvNode;
         }
 
-        private void SelectProfile_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
 
 
@@ -579,7 +577,7 @@ namespace QualaTro
                 {
                     pdThread.Abort();
                     this.pdResult.Visible = false;
-                    this.lblResult.Visible = false;
+                    this.lblStop.Visible = false;
                 }
             }
 
@@ -605,7 +603,7 @@ namespace QualaTro
                 {
                     pdThread.Abort();
                     this.pdResult.Visible = false;
-                    this.lblResult.Visible = false;
+                    this.lblStop.Visible = false;
                 }
             }
 
@@ -622,7 +620,7 @@ namespace QualaTro
             }
         }
 
-        private void trvBrowser_AfterSelect(object sender, TreeViewEventArgs e)
+        private void foldersTreeview_AfterSelect(object sender, TreeViewEventArgs e)
         {
             if (FileFolder == ResourceStrings.LookupString(397101577))
             {
@@ -721,7 +719,7 @@ namespace QualaTro
             try
             {
 
-                mailMessages1.Clear();
+                mailMessages.Clear();
                 mailCount = 0;
                 this.Invoke(new MethodInvoker(ShowLoadingProgress));
 
@@ -730,7 +728,7 @@ namespace QualaTro
                 while (currMessage != null)
                 {
 
-                    mailMessages1.Add(currMessage);
+                    mailMessages.Add(currMessage);
 
                     ListViewItem lstViewItem = new ListViewItem();
                     if (currMessage.Attachments.Count > 0)
@@ -777,28 +775,28 @@ namespace QualaTro
             }
         }
 
-        private void lblMainWebSite_Click(Object sender, LinkLabelLinkClickedEventArgs e)
+        private void lblMainWebSite_LinkClicked(Object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("http://www.product-site.example");
         }
 
-        private void datePicker_Click(object sender, EventArgs e)
+        private void Dashboard_Resize(object sender, EventArgs e)
         {
             if (this.WindowState == FormWindowState.Normal)
             {
                 this.CenterToScreen();
                 this.tabDashboard.Size = new Size(269, 280);
-                this.lblClick.Location = new Point(180, 16);
+                this.lblAttachments.Location = new Point(180, 16);
                 this.tabDashboard.Location = new Point(0, 110);
                 this.panDashboard.Size = new Size(450, 120);
-                lblLogo.Location = new Point(75, 8);
+                lblSaveAttachments.Location = new Point(75, 8);
             }
             else
             {
                 this.tabDashboard.Size = new Size(269, 520);
-                this.lblClick.Location = new Point(350, 16);
+                this.lblAttachments.Location = new Point(350, 16);
                 this.panDashboard.Size = new Size(450, 120);
-                lblLogo.Location = new Point(166, 8);
+                lblSaveAttachments.Location = new Point(166, 8);
             }
         }
 
@@ -841,19 +839,19 @@ namespace QualaTro
 
         private void QuitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            btnExit_Click(sender, e);
+            exitToolStripMenuItem_Click(sender, e);
         }
 
         #endregion
 
         #region Help
 
-        private void buyNowToolStripMenuItem_Click(object sender, EventArgs e)
+        private void btnBuyNow_Click(object sender, EventArgs e)
         {
             Process.Start(ResourceStrings.LookupString(397099112));
         }
 
-        private void helpToolStripMenuItem_Click(object sender, EventArgs e)
+        private void helpLinkToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Process.Start(ResourceStrings.LookupString(397102258));
         }
@@ -865,7 +863,7 @@ namespace QualaTro
         }
 
 
-        private void licenseDetailsToolStripMenuItem_Click(object sender, EventArgs e)
+        private void btnLicense_Click(object sender, EventArgs e)
         {
             if (pdThread != null)
             {
@@ -875,12 +873,12 @@ namespace QualaTro
                 {
                     pdThread.Abort();
                     this.pdResult.Visible = false;
-                    this.lblResult.Visible = false;
+                    this.lblStop.Visible = false;
                 }
             }
 
-            DemoNoticeDialog abtDetailsFrm = new DemoNoticeDialog();
-            abtDetailsFrm.ShowDialog();
+            DemoNoticeDialog demoNoticeFrm = new DemoNoticeDialog();
+            demoNoticeFrm.ShowDialog();
         }
         #endregion
 
@@ -904,7 +902,7 @@ namespace QualaTro
             pdResult.Visible = true;
             pdResult.Value = 0;
             pdResult.Maximum = newReader.GetTotalItemsCount();
-            lblResult.Visible = true;
+            lblStop.Visible = true;
         }
 
         private void ProAfterLoadMessages()
@@ -917,7 +915,7 @@ namespace QualaTro
                 }
                 lblMessageCount.Text = ResourceStrings.LookupString(397102273) + mailCount;
                 pdResult.Visible = false;
-                lblResult.Visible = false;
+                lblStop.Visible = false;
             }
             catch (Exception)
             {
@@ -933,7 +931,7 @@ namespace QualaTro
                     pdThread.Abort();
                 }
                 pdResult.Visible = false;
-                lblResult.Visible = false;
+                lblStop.Visible = false;
                 lblMessageCount.Text = ResourceStrings.LookupString(397102273) + mailCount;
                 ReadMessage.Items[0].Selected = true;
             }
@@ -946,7 +944,7 @@ namespace QualaTro
         {
             picLoading.Visible = false;
             pdResult.Visible = false;
-            lblResult.Visible = false;
+            lblStop.Visible = false;
             mailViewer.DocumentText = string.Empty;
 
             ReadMessage.Items.Clear();
@@ -974,7 +972,7 @@ namespace QualaTro
 
                 if (ReadMessage.SelectedItems.Count > 0)
                 {
-                    MapiMessage msg = MapiMessage.FromMailMessage(mailMessages1[ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0])]);
+                    MapiMessage msg = MapiMessage.FromMailMessage(mailMessages[ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0])]);
 
                     this.lblDate.Text = msg.DeliveryTime.ToLongDateString() + " " + msg.DeliveryTime.ToLongTimeString();
                     this.lblMailFrom.Text = ResourceStrings.LookupString(397101526) + msg.SenderName;
@@ -1119,7 +1117,7 @@ namespace QualaTro
 
         #region File save items
 
-        private void btnSaveAs_Click(object sender, EventArgs e)
+        private void btnConvert_Click(object sender, EventArgs e)
         {
             if (this.pdThread != null)
             {
@@ -1127,7 +1125,7 @@ namespace QualaTro
                 {
                     this.pdThread.Abort();
                     this.pdResult.Visible = false;
-                    this.lblResult.Visible = false;
+                    this.lblStop.Visible = false;
                 }
             }
 
@@ -1142,7 +1140,7 @@ namespace QualaTro
 
                 foreach (int p in ReadMessage.CheckedIndices)
                 {
-                    messageList.Add(MapiMessage.FromMailMessage(mailMessages1[p]));
+                    messageList.Add(MapiMessage.FromMailMessage(mailMessages[p]));
                 }
 
                 convStatusFrm = new ExportForm(messageList);
@@ -1165,9 +1163,9 @@ namespace QualaTro
             }
         }
 
-        private void ResetDashboard_Click(object sender, EventArgs e)
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AboutDialog resetProcFrm;
+            AboutDialog aboutFrm;
             if (this.pdThread != null)
             {
 
@@ -1176,12 +1174,12 @@ namespace QualaTro
                 {
                     this.pdThread.Abort();
                     this.pdResult.Visible = false;
-                    this.lblResult.Visible = false;
+                    this.lblStop.Visible = false;
                 }
             }
 
-            resetProcFrm = new AboutDialog();
-            resetProcFrm.ShowDialog();
+            aboutFrm = new AboutDialog();
+            aboutFrm.ShowDialog();
         }
 
         private void Dashboard_FormClosed(object sender, FormClosedEventArgs e)
@@ -1189,7 +1187,7 @@ namespace QualaTro
             Application.Exit();
         }
 
-        #region Right Click Contarxt Menu
+        #region Right Click Context Menu
         private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             foreach (ListViewItem item in this.ReadMessage.Items)
@@ -1283,7 +1281,7 @@ namespace QualaTro
         #endregion
 
         #region Export
-        private void EA_Save_PDF_Click(object sender, EventArgs objAgs)
+        private void lblSaveAttachments_Click(object sender, EventArgs e)
         {
             if (TllObject.MyLicense == null || TllObject.MyLicense.IsDemo)
             {
@@ -1294,7 +1292,7 @@ namespace QualaTro
 
             try
             {
-                MapiMessage mapiMsg = MapiMessage.FromMailMessage((MailMessage)mailMessages1[this.ReadMessage.Items.IndexOf(this.ReadMessage.SelectedItems[0])]);
+                MapiMessage mapiMsg = MapiMessage.FromMailMessage(mailMessages[this.ReadMessage.Items.IndexOf(this.ReadMessage.SelectedItems[0])]);
 
                 if (folderBrowserDialog1.ShowDialog() == DialogResult.OK && mapiMsg.Attachments.Count > 0)
                 {
@@ -1314,7 +1312,7 @@ namespace QualaTro
             }
         }
 
-        private void saveAttachmentsToolStripMenuItem_Click(object sender, EventArgs e)
+        private void panSaveAttachments_Click(object sender, EventArgs e)
         {
             if (TllObject.MyLicense == null || TllObject.MyLicense.IsDemo)
             {
@@ -1328,7 +1326,7 @@ namespace QualaTro
             {
 
 
-                MapiMessage mapiMsg = MapiMessage.FromMailMessage((MailMessage)mailMessages1[this.ReadMessage.Items.IndexOf(this.ReadMessage.SelectedItems[0])]);
+                MapiMessage mapiMsg = MapiMessage.FromMailMessage(mailMessages[this.ReadMessage.Items.IndexOf(this.ReadMessage.SelectedItems[0])]);
 
                 if (folderBrowserDialog1.ShowDialog() == DialogResult.OK && mapiMsg.Attachments.Count > 0)
                 {
@@ -1358,7 +1356,7 @@ namespace QualaTro
                 return;
             }
 
-            MailMessage mailMsg = mailMessages1[ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0])];
+            MailMessage mailMsg = mailMessages[ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0])];
             string subject = mailMsg.Subject;
             if (subject == string.Empty || subject == null)
             {
@@ -1386,7 +1384,7 @@ namespace QualaTro
             }
         }
 
-        private void saveMessageHTMLToolStripMenuItem_Click(object sender, EventArgs e)
+        private void saveMessageRTFToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (TllObject.MyLicense == null || TllObject.MyLicense.IsDemo)
             {
@@ -1396,7 +1394,7 @@ namespace QualaTro
             }
 
 
-            MapiMessage mapiMsg = MapiMessage.FromMailMessage(mailMessages1[ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0])]);
+            MapiMessage mapiMsg = MapiMessage.FromMailMessage(mailMessages[ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0])]);
             string subject = mapiMsg.Subject;
             if (subject == string.Empty || subject == null)
             {
@@ -1429,7 +1427,7 @@ namespace QualaTro
 
         }
 
-        private void ConvertToPDF_Click(object sender, EventArgs e)
+        private void saveMessageHTMLToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (TllObject.MyLicense == null || TllObject.MyLicense.IsDemo)
             {
@@ -1438,7 +1436,7 @@ namespace QualaTro
                 return;
             }
 
-            var msg = mailMessages1[ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0])];
+            var msg = mailMessages[ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0])];
             string subject = msg.Subject;
             if (subject == string.Empty || subject == null)
             {
@@ -1477,7 +1475,7 @@ namespace QualaTro
                 return;
             }
 
-            MailMessage mailMsg = mailMessages1[ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0])];
+            MailMessage mailMsg = mailMessages[ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0])];
             string subject = mailMsg.Subject;
             if (subject == string.Empty || subject == null)
             {
@@ -1515,7 +1513,7 @@ namespace QualaTro
                 return;
             }
 
-            MailMessage mailMsg = mailMessages1[ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0])];
+            MailMessage mailMsg = mailMessages[ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0])];
             string subject = mailMsg.Subject;
             if (subject == string.Empty || subject == null)
             {
@@ -1546,15 +1544,15 @@ namespace QualaTro
         #endregion
 
 
-        private void dbResultProcess_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void ReadMessage_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             if (this.ReadMessage.SelectedItems.Count > 0)
             {
                 int index = ReadMessage.Items.IndexOf(ReadMessage.SelectedItems[0]);
 
-                var mapiMessageConvertor = MapiMessage.FromMailMessage(mailMessages1[index]);
+                var mapiMsg = MapiMessage.FromMailMessage(mailMessages[index]);
 
-                MessageViewForm resultFrm = new MessageViewForm(mapiMessageConvertor, isDemo);
+                MessageViewForm resultFrm = new MessageViewForm(mapiMsg, isDemo);
                 resultFrm.ShowDialog();
             }
             else
@@ -1578,7 +1576,7 @@ namespace QualaTro
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Dashboard));
             this.toolStrip = new ToolStrip();
             this.btnOpenFile = new ToolStripButton();
-            this.btnSelectProfile = new ToolStripButton();
+            this.btnSave = new ToolStripButton();
             this.btnConvert = new ToolStripButton();
             this.btnSearch = new ToolStripButton();
             this.btnBuyNow = new ToolStripButton();
@@ -1587,7 +1585,7 @@ namespace QualaTro
             this.lblMessageCount = new ToolStripStatusLabel();
             this.lblStatus = new ToolStripStatusLabel();
             this.pdResult = new ToolStripProgressBar();
-            this.lblResult = new ToolStripStatusLabel();
+            this.lblStop = new ToolStripStatusLabel();
             this.notifyIcon = new NotifyIcon(this.components);
             this.notifyMenu = new ContextMenuStrip(this.components);
             this.exitToolStripMenuItem = new ToolStripMenuItem();
@@ -1612,7 +1610,7 @@ namespace QualaTro
             this.messageImages = new ImageList(this.components);
             this.detailsSplitContainer = new SplitContainer();
             this.panHeader = new Panel();
-            this.lblClick = new Label();
+            this.lblAttachments = new Label();
             this.lblDetails = new Label();
             this.lblSubject = new Label();
             this.lblDate = new Label();
@@ -1627,7 +1625,7 @@ namespace QualaTro
             this.mailViewer = new WebBrowser();
             this.tabAttachments = new TabPage();
             this.panSaveAttachments = new Panel();
-            this.lblLogo = new Label();
+            this.lblSaveAttachments = new Label();
             this.lstMailAttachments = new ListView();
             this.attachmentMenu = new ContextMenuStrip(this.components);
             this.saveAttachmentToolStripMenuItem = new ToolStripMenuItem();
@@ -1639,7 +1637,7 @@ namespace QualaTro
             this.fileToolStripMenuItem = new ToolStripMenuItem();
             this.openToolStripMenuItem = new ToolStripMenuItem();
             this.fileSeparator1 = new ToolStripSeparator();
-            this.selectProfileToolStripMenuItem = new ToolStripMenuItem();
+            this.saveToolStripMenuItem = new ToolStripMenuItem();
             this.fileSeparator2 = new ToolStripSeparator();
             this.quitToolStripMenuItem = new ToolStripMenuItem();
             this.helpToolStripMenuItem = new ToolStripMenuItem();
@@ -1687,7 +1685,7 @@ namespace QualaTro
             // toolStrip
             // 
             this.toolStrip.ImageScalingSize = new Size(28, 28);
-            this.toolStrip.Items.AddRange(new ToolStripItem[] { this.btnOpenFile, this.btnSelectProfile, this.btnConvert, this.btnSearch, this.btnBuyNow, this.btnLicense });
+            this.toolStrip.Items.AddRange(new ToolStripItem[] { this.btnOpenFile, this.btnSave, this.btnConvert, this.btnSearch, this.btnBuyNow, this.btnLicense });
             this.toolStrip.Location = new Point(0, 24);
             this.toolStrip.Name = ResourceStrings.LookupString(397102566);
             this.toolStrip.Size = new Size(1028, 35);
@@ -1696,34 +1694,34 @@ namespace QualaTro
             // 
             // btnOpenFile
             // 
-            this.btnOpenFile.Image = (Image)ResourceImages.OpenImage();
+            this.btnOpenFile.Image = ResourceImages.OpenImage();
             this.btnOpenFile.ImageTransparentColor = Color.Magenta;
             this.btnOpenFile.Name = ResourceStrings.LookupString(397102530);
             this.btnOpenFile.Size = new Size(77, 32);
             this.btnOpenFile.Text = ResourceStrings.LookupString(397100535);
             this.btnOpenFile.Click += new EventHandler(this.btnOpenFile_Click);
             // 
-            // btnSelectProfile
+            // btnSave
             // 
-            this.btnSelectProfile.Image = (Image)ResourceImages.SaveImage();
-            this.btnSelectProfile.ImageTransparentColor = Color.Magenta;
-            this.btnSelectProfile.Name = ResourceStrings.LookupString(397102511);
-            this.btnSelectProfile.Size = new Size(73, 32);
-            this.btnSelectProfile.Text = ResourceStrings.LookupString(397102491);
-            this.btnSelectProfile.Click += new EventHandler(this.SelectProfile_Click);
+            this.btnSave.Image = ResourceImages.SaveImage();
+            this.btnSave.ImageTransparentColor = Color.Magenta;
+            this.btnSave.Name = ResourceStrings.LookupString(397102511);
+            this.btnSave.Size = new Size(73, 32);
+            this.btnSave.Text = ResourceStrings.LookupString(397102491);
+            this.btnSave.Click += new EventHandler(this.btnSave_Click);
             // 
             // btnConvert
             // 
-            this.btnConvert.Image = (Image)ResourceImages.ConvertImage();
+            this.btnConvert.Image = ResourceImages.ConvertImage();
             this.btnConvert.ImageTransparentColor = Color.Magenta;
             this.btnConvert.Name = ResourceStrings.LookupString(397102478);
             this.btnConvert.Size = new Size(110, 32);
             this.btnConvert.Text = ResourceStrings.LookupString(397102450);
-            this.btnConvert.Click += new EventHandler(this.btnSaveAs_Click);
+            this.btnConvert.Click += new EventHandler(this.btnConvert_Click);
             // 
             // btnSearch
             // 
-            this.btnSearch.Image = (Image)ResourceImages.SearchImage();
+            this.btnSearch.Image = ResourceImages.SearchImage();
             this.btnSearch.ImageTransparentColor = Color.Magenta;
             this.btnSearch.Name = ResourceStrings.LookupString(397102430);
             this.btnSearch.Size = new Size(116, 32);
@@ -1732,27 +1730,27 @@ namespace QualaTro
             // 
             // btnBuyNow
             // 
-            this.btnBuyNow.Image = (Image)ResourceImages.BuyNowImage();
+            this.btnBuyNow.Image = ResourceImages.BuyNowImage();
             this.btnBuyNow.ImageTransparentColor = Color.Magenta;
             this.btnBuyNow.Name = ResourceStrings.LookupString(397102386);
             this.btnBuyNow.Size = new Size(87, 32);
             this.btnBuyNow.Text = ResourceStrings.LookupString(397102367);
-            this.btnBuyNow.Click += new EventHandler(this.buyNowToolStripMenuItem_Click);
+            this.btnBuyNow.Click += new EventHandler(this.btnBuyNow_Click);
             // 
             // btnLicense
             // 
-            this.btnLicense.Image = (Image)ResourceImages.LicenseImage();
+            this.btnLicense.Image = ResourceImages.LicenseImage();
             this.btnLicense.ImageTransparentColor = Color.Magenta;
             this.btnLicense.Name = ResourceStrings.LookupString(397102353);
             this.btnLicense.Size = new Size(82, 32);
             this.btnLicense.Text = ResourceStrings.LookupString(397099416);
-            this.btnLicense.Click += new EventHandler(this.licenseDetailsToolStripMenuItem_Click);
+            this.btnLicense.Click += new EventHandler(this.btnLicense_Click);
             // 
             // statusStrip
             // 
             this.statusStrip.BackColor = Color.Navy;
             this.statusStrip.ImageScalingSize = new Size(20, 20);
-            this.statusStrip.Items.AddRange(new ToolStripItem[] { this.lblMessageCount, this.lblStatus, this.pdResult, this.lblResult });
+            this.statusStrip.Items.AddRange(new ToolStripItem[] { this.lblMessageCount, this.lblStatus, this.pdResult, this.lblStop });
             this.statusStrip.Location = new Point(0, 586);
             this.statusStrip.Name = ResourceStrings.LookupString(397103865);
             this.statusStrip.Size = new Size(1028, 22);
@@ -1780,18 +1778,18 @@ namespace QualaTro
             this.pdResult.Size = new Size(200, 19);
             this.pdResult.Visible = false;
             // 
-            // lblResult
+            // lblStop
             // 
-            this.lblResult.BackColor = Color.FromArgb(192, 0, 0);
-            this.lblResult.ForeColor = Color.White;
-            this.lblResult.Image = (Image)ResourceImages.StopImage();
-            this.lblResult.ImageAlign = ContentAlignment.MiddleLeft;
-            this.lblResult.Margin = new Padding(10, 3, 0, 2);
-            this.lblResult.Name = ResourceStrings.LookupString(397103769);
-            this.lblResult.Size = new Size(54, 20);
-            this.lblResult.Text = ResourceStrings.LookupString(397103751);
-            this.lblResult.Visible = false;
-            this.lblResult.Click += new EventHandler(this.lblResult_Click);
+            this.lblStop.BackColor = Color.FromArgb(192, 0, 0);
+            this.lblStop.ForeColor = Color.White;
+            this.lblStop.Image = ResourceImages.StopImage();
+            this.lblStop.ImageAlign = ContentAlignment.MiddleLeft;
+            this.lblStop.Margin = new Padding(10, 3, 0, 2);
+            this.lblStop.Name = ResourceStrings.LookupString(397103769);
+            this.lblStop.Size = new Size(54, 20);
+            this.lblStop.Text = ResourceStrings.LookupString(397103751);
+            this.lblStop.Visible = false;
+            this.lblStop.Click += new EventHandler(this.lblResult_Click);
             // 
             // notifyIcon
             // 
@@ -1807,11 +1805,11 @@ namespace QualaTro
             // 
             // exitToolStripMenuItem
             // 
-            this.exitToolStripMenuItem.Image = (Image)ResourceImages.ExitImage();
+            this.exitToolStripMenuItem.Image = ResourceImages.ExitImage();
             this.exitToolStripMenuItem.Name = ResourceStrings.LookupString(397103689);
             this.exitToolStripMenuItem.Size = new Size(93, 22);
             this.exitToolStripMenuItem.Text = ResourceStrings.LookupString(397103661);
-            this.exitToolStripMenuItem.Click += new EventHandler(this.btnExit_Click);
+            this.exitToolStripMenuItem.Click += new EventHandler(this.exitToolStripMenuItem_Click);
             // 
             // mainSplitContainer
             // 
@@ -1846,7 +1844,7 @@ namespace QualaTro
             this.foldersTreeview.SelectedImageIndex = 3;
             this.foldersTreeview.Size = new Size(199, 527);
             this.foldersTreeview.TabIndex = 0;
-            this.foldersTreeview.AfterSelect += new TreeViewEventHandler(this.trvBrowser_AfterSelect);
+            this.foldersTreeview.AfterSelect += new TreeViewEventHandler(this.foldersTreeview_AfterSelect);
             // 
             // treeImages
             // 
@@ -1903,7 +1901,7 @@ namespace QualaTro
             this.ReadMessage.UseCompatibleStateImageBehavior = false;
             this.ReadMessage.View = View.Details;
             this.ReadMessage.SelectedIndexChanged += new EventHandler(this.ReadMessage_SelectedIndexChanged);
-            this.ReadMessage.MouseDoubleClick += new MouseEventHandler(this.dbResultProcess_MouseDoubleClick);
+            this.ReadMessage.MouseDoubleClick += new MouseEventHandler(this.ReadMessage_MouseDoubleClick);
             // 
             // colIcon
             // 
@@ -1938,7 +1936,7 @@ namespace QualaTro
             // 
             // saveMsgToolStripMenuItem
             // 
-            this.saveMsgToolStripMenuItem.Image = (Image)ResourceImages.MsgImage();
+            this.saveMsgToolStripMenuItem.Image = ResourceImages.MsgImage();
             this.saveMsgToolStripMenuItem.ImageScaling = ToolStripItemImageScaling.None;
             this.saveMsgToolStripMenuItem.Name = ResourceStrings.LookupString(397103266);
             this.saveMsgToolStripMenuItem.Size = new Size(176, 42);
@@ -1947,7 +1945,7 @@ namespace QualaTro
             // 
             // saveEmlToolStripMenuItem
             // 
-            this.saveEmlToolStripMenuItem.Image = (Image)ResourceImages.EmlImage();
+            this.saveEmlToolStripMenuItem.Image = ResourceImages.EmlImage();
             this.saveEmlToolStripMenuItem.ImageScaling = ToolStripItemImageScaling.None;
             this.saveEmlToolStripMenuItem.Name = ResourceStrings.LookupString(397103215);
             this.saveEmlToolStripMenuItem.Size = new Size(176, 42);
@@ -1956,25 +1954,25 @@ namespace QualaTro
             // 
             // saveRtfToolStripMenuItem
             // 
-            this.saveRtfToolStripMenuItem.Image = (Image)ResourceImages.RtfImage();
+            this.saveRtfToolStripMenuItem.Image = ResourceImages.RtfImage();
             this.saveRtfToolStripMenuItem.ImageScaling = ToolStripItemImageScaling.None;
             this.saveRtfToolStripMenuItem.Name = ResourceStrings.LookupString(397103164);
             this.saveRtfToolStripMenuItem.Size = new Size(176, 42);
             this.saveRtfToolStripMenuItem.Text = ResourceStrings.LookupString(397103131);
-            this.saveRtfToolStripMenuItem.Click += new EventHandler(this.saveMessageHTMLToolStripMenuItem_Click);
+            this.saveRtfToolStripMenuItem.Click += new EventHandler(this.saveMessageRTFToolStripMenuItem_Click);
             // 
             // saveHtmlToolStripMenuItem
             // 
-            this.saveHtmlToolStripMenuItem.Image = (Image)ResourceImages.HtmlImage();
+            this.saveHtmlToolStripMenuItem.Image = ResourceImages.HtmlImage();
             this.saveHtmlToolStripMenuItem.ImageScaling = ToolStripItemImageScaling.None;
             this.saveHtmlToolStripMenuItem.Name = ResourceStrings.LookupString(397103113);
             this.saveHtmlToolStripMenuItem.Size = new Size(176, 42);
             this.saveHtmlToolStripMenuItem.Text = ResourceStrings.LookupString(397103591);
-            this.saveHtmlToolStripMenuItem.Click += new EventHandler(this.ConvertToPDF_Click);
+            this.saveHtmlToolStripMenuItem.Click += new EventHandler(this.saveMessageHTMLToolStripMenuItem_Click);
             // 
             // saveMhtmlToolStripMenuItem
             // 
-            this.saveMhtmlToolStripMenuItem.Image = (Image)ResourceImages.MhtmlImage();
+            this.saveMhtmlToolStripMenuItem.Image = ResourceImages.MhtmlImage();
             this.saveMhtmlToolStripMenuItem.ImageScaling = ToolStripItemImageScaling.None;
             this.saveMhtmlToolStripMenuItem.Name = ResourceStrings.LookupString(397103572);
             this.saveMhtmlToolStripMenuItem.Size = new Size(176, 42);
@@ -2014,7 +2012,7 @@ namespace QualaTro
             // panHeader
             // 
             this.panHeader.BackColor = Color.WhiteSmoke;
-            this.panHeader.Controls.Add(this.lblClick);
+            this.panHeader.Controls.Add(this.lblAttachments);
             this.panHeader.Controls.Add(this.lblDetails);
             this.panHeader.Controls.Add(this.lblSubject);
             this.panHeader.Controls.Add(this.lblDate);
@@ -2026,25 +2024,25 @@ namespace QualaTro
             this.panHeader.Size = new Size(364, 83);
             this.panHeader.TabIndex = 14;
             // 
-            // lblClick
+            // lblAttachments
             // 
-            this.lblClick.AutoSize = true;
-            this.lblClick.Font = new Font(ResourceStrings.LookupString(397099577), 9F);
-            this.lblClick.ForeColor = Color.Blue;
-            this.lblClick.ImageAlign = ContentAlignment.MiddleLeft;
-            this.lblClick.Location = new Point(200, 14);
-            this.lblClick.Name = ResourceStrings.LookupString(397104764);
-            this.lblClick.Size = new Size(92, 15);
-            this.lblClick.TabIndex = 3;
-            this.lblClick.Text = ResourceStrings.LookupString(397104741);
-            this.lblClick.TextAlign = ContentAlignment.MiddleRight;
-            this.lblClick.Click += new EventHandler(this.lblClick_Click);
+            this.lblAttachments.AutoSize = true;
+            this.lblAttachments.Font = new Font(ResourceStrings.LookupString(397099577), 9F);
+            this.lblAttachments.ForeColor = Color.Blue;
+            this.lblAttachments.ImageAlign = ContentAlignment.MiddleLeft;
+            this.lblAttachments.Location = new Point(200, 14);
+            this.lblAttachments.Name = ResourceStrings.LookupString(397104764);
+            this.lblAttachments.Size = new Size(92, 15);
+            this.lblAttachments.TabIndex = 3;
+            this.lblAttachments.Text = ResourceStrings.LookupString(397104741);
+            this.lblAttachments.TextAlign = ContentAlignment.MiddleRight;
+            this.lblAttachments.Click += new EventHandler(this.lblClick_Click);
             // 
             // lblDetails
             // 
             this.lblDetails.AutoSize = true;
             this.lblDetails.ForeColor = Color.Blue;
-            this.lblDetails.Image = (Image)ResourceImages.DetailsImage();
+            this.lblDetails.Image = ResourceImages.DetailsImage();
             this.lblDetails.ImageAlign = ContentAlignment.MiddleLeft;
             this.lblDetails.Location = new Point(102, 71);
             this.lblDetails.Name = ResourceStrings.LookupString(397104717);
@@ -2074,7 +2072,7 @@ namespace QualaTro
             // 
             // picMail
             // 
-            this.picMail.Image = (Image)ResourceImages.MailImage();
+            this.picMail.Image = ResourceImages.MailImage();
             this.picMail.Location = new Point(6, 4);
             this.picMail.Name = ResourceStrings.LookupString(397099906);
             this.picMail.Size = new Size(81, 82);
@@ -2186,27 +2184,27 @@ namespace QualaTro
             // panSaveAttachments
             // 
             this.panSaveAttachments.BackColor = Color.SteelBlue;
-            this.panSaveAttachments.Controls.Add(this.lblLogo);
+            this.panSaveAttachments.Controls.Add(this.lblSaveAttachments);
             this.panSaveAttachments.Dock = DockStyle.Bottom;
             this.panSaveAttachments.Location = new Point(0, 381);
             this.panSaveAttachments.Name = ResourceStrings.LookupString(397104993);
             this.panSaveAttachments.Size = new Size(356, 32);
             this.panSaveAttachments.TabIndex = 18;
-            this.panSaveAttachments.Click += new EventHandler(this.saveAttachmentsToolStripMenuItem_Click);
+            this.panSaveAttachments.Click += new EventHandler(this.panSaveAttachments_Click);
             // 
-            // lblLogo
+            // lblSaveAttachments
             // 
-            this.lblLogo.AutoSize = true;
-            this.lblLogo.Font = new Font(ResourceStrings.LookupString(397099577), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.lblLogo.ForeColor = Color.White;
-            this.lblLogo.Location = new Point(166, 8);
-            this.lblLogo.Margin = new Padding(200, 0, 3, 0);
-            this.lblLogo.Name = ResourceStrings.LookupString(397104966);
-            this.lblLogo.Size = new Size(137, 16);
-            this.lblLogo.TabIndex = 0;
-            this.lblLogo.Text = ResourceStrings.LookupString(397104941);
-            this.lblLogo.TextAlign = ContentAlignment.MiddleCenter;
-            this.lblLogo.Click += new EventHandler(this.EA_Save_PDF_Click);
+            this.lblSaveAttachments.AutoSize = true;
+            this.lblSaveAttachments.Font = new Font(ResourceStrings.LookupString(397099577), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lblSaveAttachments.ForeColor = Color.White;
+            this.lblSaveAttachments.Location = new Point(166, 8);
+            this.lblSaveAttachments.Margin = new Padding(200, 0, 3, 0);
+            this.lblSaveAttachments.Name = ResourceStrings.LookupString(397104966);
+            this.lblSaveAttachments.Size = new Size(137, 16);
+            this.lblSaveAttachments.TabIndex = 0;
+            this.lblSaveAttachments.Text = ResourceStrings.LookupString(397104941);
+            this.lblSaveAttachments.TextAlign = ContentAlignment.MiddleCenter;
+            this.lblSaveAttachments.Click += new EventHandler(this.lblSaveAttachments_Click);
             // 
             // lstMailAttachments
             // 
@@ -2233,7 +2231,7 @@ namespace QualaTro
             // 
             // saveAttachmentToolStripMenuItem
             // 
-            this.saveAttachmentToolStripMenuItem.Image = (Image)ResourceImages.SaveImage();
+            this.saveAttachmentToolStripMenuItem.Image = ResourceImages.SaveImage();
             this.saveAttachmentToolStripMenuItem.Name = ResourceStrings.LookupString(397104331);
             this.saveAttachmentToolStripMenuItem.Size = new Size(114, 22);
             this.saveAttachmentToolStripMenuItem.Text = ResourceStrings.LookupString(397104301);
@@ -2288,14 +2286,14 @@ namespace QualaTro
             // 
             // fileToolStripMenuItem
             // 
-            this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.openToolStripMenuItem, this.fileSeparator1, this.selectProfileToolStripMenuItem, this.fileSeparator2, this.quitToolStripMenuItem });
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.openToolStripMenuItem, this.fileSeparator1, this.saveToolStripMenuItem, this.fileSeparator2, this.quitToolStripMenuItem });
             this.fileToolStripMenuItem.Name = ResourceStrings.LookupString(397104465);
             this.fileToolStripMenuItem.Size = new Size(37, 20);
             this.fileToolStripMenuItem.Text = ResourceStrings.LookupString(397104437);
             // 
             // openToolStripMenuItem
             // 
-            this.openToolStripMenuItem.Image = (Image)ResourceImages.OpenImage();
+            this.openToolStripMenuItem.Image = ResourceImages.OpenImage();
             this.openToolStripMenuItem.Name = ResourceStrings.LookupString(397104426);
             this.openToolStripMenuItem.ShortcutKeys = Keys.O | Keys.Control;
             this.openToolStripMenuItem.Size = new Size(167, 22);
@@ -2307,14 +2305,14 @@ namespace QualaTro
             this.fileSeparator1.Name = ResourceStrings.LookupString(397105918);
             this.fileSeparator1.Size = new Size(164, 6);
             // 
-            // selectProfileToolStripMenuItem
+            // saveToolStripMenuItem
             // 
-            this.selectProfileToolStripMenuItem.Image = (Image)ResourceImages.SaveImage();
-            this.selectProfileToolStripMenuItem.Name = ResourceStrings.LookupString(397105892);
-            this.selectProfileToolStripMenuItem.ShortcutKeys = Keys.S | Keys.Control;
-            this.selectProfileToolStripMenuItem.Size = new Size(167, 22);
-            this.selectProfileToolStripMenuItem.Text = ResourceStrings.LookupString(397105860);
-            this.selectProfileToolStripMenuItem.Click += new EventHandler(this.SelectProfile_Click);
+            this.saveToolStripMenuItem.Image = ResourceImages.SaveImage();
+            this.saveToolStripMenuItem.Name = ResourceStrings.LookupString(397105892);
+            this.saveToolStripMenuItem.ShortcutKeys = Keys.S | Keys.Control;
+            this.saveToolStripMenuItem.Size = new Size(167, 22);
+            this.saveToolStripMenuItem.Text = ResourceStrings.LookupString(397105860);
+            this.saveToolStripMenuItem.Click += new EventHandler(this.btnSave_Click);
             // 
             // fileSeparator2
             // 
@@ -2323,7 +2321,7 @@ namespace QualaTro
             // 
             // quitToolStripMenuItem
             // 
-            this.quitToolStripMenuItem.Image = (Image)ResourceImages.ExitImage();
+            this.quitToolStripMenuItem.Image = ResourceImages.ExitImage();
             this.quitToolStripMenuItem.Name = ResourceStrings.LookupString(397105818);
             this.quitToolStripMenuItem.ShortcutKeys = Keys.F4 | Keys.Alt;
             this.quitToolStripMenuItem.Size = new Size(167, 22);
@@ -2347,19 +2345,19 @@ namespace QualaTro
             // 
             // helpLinkToolStripMenuItem
             // 
-            this.helpLinkToolStripMenuItem.Image = (Image)ResourceImages.HelpImage();
+            this.helpLinkToolStripMenuItem.Image = ResourceImages.HelpImage();
             this.helpLinkToolStripMenuItem.Name = ResourceStrings.LookupString(397105667);
             this.helpLinkToolStripMenuItem.Size = new Size(167, 22);
             this.helpLinkToolStripMenuItem.Text = ResourceStrings.LookupString(397106142);
-            this.helpLinkToolStripMenuItem.Click += new EventHandler(this.helpToolStripMenuItem_Click);
+            this.helpLinkToolStripMenuItem.Click += new EventHandler(this.helpLinkToolStripMenuItem_Click);
             // 
             // aboutToolStripMenuItem
             // 
-            this.aboutToolStripMenuItem.Image = (Image)ResourceImages.LicenseImage();
+            this.aboutToolStripMenuItem.Image = ResourceImages.LicenseImage();
             this.aboutToolStripMenuItem.Name = ResourceStrings.LookupString(397106121);
             this.aboutToolStripMenuItem.Size = new Size(167, 22);
             this.aboutToolStripMenuItem.Text = ResourceStrings.LookupString(397106084);
-            this.aboutToolStripMenuItem.Click += new EventHandler(this.ResetDashboard_Click);
+            this.aboutToolStripMenuItem.Click += new EventHandler(this.aboutToolStripMenuItem_Click);
             // 
             // mainMenu
             // 
@@ -2381,7 +2379,7 @@ namespace QualaTro
             // 
             // selectAllToolStripMenuItem
             // 
-            this.selectAllToolStripMenuItem.Image = (Image)ResourceImages.SelectAllImage();
+            this.selectAllToolStripMenuItem.Image = ResourceImages.SelectAllImage();
             this.selectAllToolStripMenuItem.Name = ResourceStrings.LookupString(397105988);
             this.selectAllToolStripMenuItem.ShortcutKeys = Keys.A | Keys.Control;
             this.selectAllToolStripMenuItem.Size = new Size(253, 22);
@@ -2390,7 +2388,7 @@ namespace QualaTro
             // 
             // selectImageFilesToolStripMenuItem
             // 
-            this.selectImageFilesToolStripMenuItem.Image = (Image)ResourceImages.SelectImage();
+            this.selectImageFilesToolStripMenuItem.Image = ResourceImages.SelectImage();
             this.selectImageFilesToolStripMenuItem.Name = ResourceStrings.LookupString(397105936);
             this.selectImageFilesToolStripMenuItem.ShortcutKeys = Keys.A | Keys.Shift | Keys.Control;
             this.selectImageFilesToolStripMenuItem.Size = new Size(253, 22);
@@ -2399,7 +2397,7 @@ namespace QualaTro
             // 
             // selectNonImageFilesToolStripMenuItem
             // 
-            this.selectNonImageFilesToolStripMenuItem.Image = (Image)ResourceImages.DeselectImage();
+            this.selectNonImageFilesToolStripMenuItem.Image = ResourceImages.DeselectImage();
             this.selectNonImageFilesToolStripMenuItem.Name = ResourceStrings.LookupString(397105358);
             this.selectNonImageFilesToolStripMenuItem.ShortcutKeys = Keys.A | Keys.Shift | Keys.Alt;
             this.selectNonImageFilesToolStripMenuItem.Size = new Size(253, 22);
@@ -2408,7 +2406,7 @@ namespace QualaTro
             // 
             // selectWithoutAttachmentToolStripMenuItem
             // 
-            this.selectWithoutAttachmentToolStripMenuItem.Image = (Image)ResourceImages.DeselectImage();
+            this.selectWithoutAttachmentToolStripMenuItem.Image = ResourceImages.DeselectImage();
             this.selectWithoutAttachmentToolStripMenuItem.Name = ResourceStrings.LookupString(397105286);
             this.selectWithoutAttachmentToolStripMenuItem.ShortcutKeys = Keys.R | Keys.Shift | Keys.Control;
             this.selectWithoutAttachmentToolStripMenuItem.Size = new Size(253, 22);
@@ -2417,7 +2415,7 @@ namespace QualaTro
             // 
             // selectWithAttachmentToolStripMenuItem
             // 
-            this.selectWithAttachmentToolStripMenuItem.Image = (Image)ResourceImages.SelectAllImage();
+            this.selectWithAttachmentToolStripMenuItem.Image = ResourceImages.SelectAllImage();
             this.selectWithAttachmentToolStripMenuItem.Name = ResourceStrings.LookupString(397105247);
             this.selectWithAttachmentToolStripMenuItem.ShortcutKeys = Keys.U | Keys.Shift | Keys.Control;
             this.selectWithAttachmentToolStripMenuItem.Size = new Size(253, 22);
@@ -2426,7 +2424,7 @@ namespace QualaTro
             // 
             // unSelectImageFilesToolStripMenuItem
             // 
-            this.unSelectImageFilesToolStripMenuItem.Image = (Image)ResourceImages.ClearImage();
+            this.unSelectImageFilesToolStripMenuItem.Image = ResourceImages.ClearImage();
             this.unSelectImageFilesToolStripMenuItem.Name = ResourceStrings.LookupString(397105204);
             this.unSelectImageFilesToolStripMenuItem.ShortcutKeys = Keys.C | Keys.Shift | Keys.Control;
             this.unSelectImageFilesToolStripMenuItem.Size = new Size(253, 22);
@@ -2446,7 +2444,7 @@ namespace QualaTro
             this.lblMainWebSite.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.lblMainWebSite.AutoSize = true;
             this.lblMainWebSite.Font = new Font(ResourceStrings.LookupString(397099577), 20.25F);
-            this.lblMainWebSite.Image = (Image)ResourceImages.LogoImage();
+            this.lblMainWebSite.Image = ResourceImages.LogoImage();
             this.lblMainWebSite.LinkColor = Color.WhiteSmoke;
             this.lblMainWebSite.Location = new Point(866, 26);
             this.lblMainWebSite.Name = ResourceStrings.LookupString(397105589);
@@ -2455,7 +2453,7 @@ namespace QualaTro
             this.lblMainWebSite.TabStop = true;
             this.lblMainWebSite.Text = ResourceStrings.LookupString(397105566);
             this.lblMainWebSite.VisitedLinkColor = Color.Transparent;
-            this.lblMainWebSite.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lblMainWebSite_Click);
+            this.lblMainWebSite.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lblMainWebSite_LinkClicked);
             // 
             // Dashboard
             // 
@@ -2475,8 +2473,8 @@ namespace QualaTro
             this.FormClosing += new FormClosingEventHandler(this.Dashboard_FormClosing);
             this.FormClosed += new FormClosedEventHandler(this.Dashboard_FormClosed);
             this.Load += new EventHandler(this.dashboard_Load);
-            this.Shown += new EventHandler(this.btnOpen_Click);
-            this.Resize += new EventHandler(this.datePicker_Click);
+            this.Shown += new EventHandler(this.Dashboard_Shown);
+            this.Resize += new EventHandler(this.Dashboard_Resize);
             this.toolStrip.ResumeLayout(false);
             this.toolStrip.PerformLayout();
             this.statusStrip.ResumeLayout(false);

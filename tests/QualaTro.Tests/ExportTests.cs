@@ -39,7 +39,7 @@ namespace QualaTro.Tests
                 for (int format = 0; format < 4; format++)
                 {
                     ConvertTo(ui, format, Path.Combine(output, format.ToString()));
-                    Ui.Click(dashboard, "btnSaveAs_Click");
+                    Ui.Click(dashboard, "btnConvert_Click");
                 }
 
                 Assert.Equal(new[] { "Hello Bob.msg", "NoSubject.msg", "Report.msg" }, Directory.GetFiles(Path.Combine(output, "0")).Select(Path.GetFileName).OrderBy(n => n));
@@ -64,7 +64,7 @@ namespace QualaTro.Tests
         {
             Ui.Run(ui =>
             {
-                Ui.Click(LoadInbox(ui), "btnSaveAs_Click");
+                Ui.Click(LoadInbox(ui), "btnConvert_Click");
                 Assert.Contains("MessageBox:" + ResourceStrings.LookupString(397102190), ui.Seen);
                 Assert.DoesNotContain("ExportForm", ui.Seen);
             });
@@ -85,7 +85,7 @@ namespace QualaTro.Tests
                     ConvertTo(ui, 1, output);
                     Ui.Click(d, "btnConvert_Click");
                 });
-                Ui.Click(dashboard, "SelectProfile_Click");
+                Ui.Click(dashboard, "btnSave_Click");
 
                 Assert.Equal(new[] { "Hello Bob (1).eml", "Hello Bob.eml", "Imap one.eml", "NoSubject.eml", "Report.eml", "Sub mail.eml" },
                     Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
@@ -109,7 +109,7 @@ namespace QualaTro.Tests
                     ConvertTo(ui, 1, output);
                     Ui.Click(d, "btnConvert_Click");
                 });
-                Ui.Click(dashboard, "SelectProfile_Click");
+                Ui.Click(dashboard, "btnSave_Click");
                 Assert.Equal(new[] { "Hello Bob.eml", "NoSubject.eml", "Report.eml" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
             });
         }
@@ -125,7 +125,7 @@ namespace QualaTro.Tests
                     Ui.Click(d, "btnConvert_Click");
                     d.DialogResult = DialogResult.Cancel;
                 });
-                Ui.Click(dashboard, "SelectProfile_Click");
+                Ui.Click(dashboard, "btnSave_Click");
                 Assert.Contains("MessageBox:Tick the mailboxes to convert.", ui.Seen);
                 Assert.DoesNotContain("ExportForm", ui.Seen);
             });

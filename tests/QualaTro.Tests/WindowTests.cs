@@ -40,7 +40,7 @@ namespace QualaTro.Tests
                     Ui.Click(f, "SaveFileOnClick");
                     f.Close();
                 });
-                Ui.Click(dashboard, "dbResultProcess_MouseDoubleClick");
+                Ui.Click(dashboard, "ReadMessage_MouseDoubleClick");
                 Assert.Equal(ResourceStrings.LookupString(397101475) + "Report", subject);
                 Assert.Equal(new[] { "report.pdf" }, attachments);
                 Assert.Equal(new[] { "MessageViewForm", "DemoNoticeDialog", "DemoNoticeDialog" }, ui.Seen.Skip(ui.Seen.IndexOf("MessageViewForm")));
@@ -53,8 +53,8 @@ namespace QualaTro.Tests
             Ui.Run(ui =>
             {
                 Dashboard dashboard = LoadInbox(ui);
-                string[] gated = { "saveMessageMSGToolStripMenuItem_Click", "saveMessageEMLToolStripMenuItem_Click", "saveMessageHTMLToolStripMenuItem_Click", "ConvertToPDF_Click",
-                    "saveMessageMHTMLToolStripMenuItem_Click", "lstMailAttachments_DoubleClick", "saveAttachmentsToolStripMenuItem_Click", "EA_Save_PDF_Click", "licenseDetailsToolStripMenuItem_Click" };
+                string[] gated = { "saveMessageMSGToolStripMenuItem_Click", "saveMessageEMLToolStripMenuItem_Click", "saveMessageRTFToolStripMenuItem_Click", "saveMessageHTMLToolStripMenuItem_Click",
+                    "saveMessageMHTMLToolStripMenuItem_Click", "lstMailAttachments_DoubleClick", "panSaveAttachments_Click", "lblSaveAttachments_Click", "btnLicense_Click" };
                 int before = ui.Seen.Count;
                 foreach (string handler in gated) Ui.Click(dashboard, handler);
                 Assert.Equal(Enumerable.Repeat("DemoNoticeDialog", gated.Length), ui.Seen.Skip(before));
@@ -131,7 +131,7 @@ namespace QualaTro.Tests
                 Dashboard dashboard = ui.Start();
                 DialogResult result = DialogResult.None;
                 ui.On<AboutDialog>(d => { Ui.Click(d, "OkButton_Click"); result = d.DialogResult; });
-                Ui.Click(dashboard, "ResetDashboard_Click");
+                Ui.Click(dashboard, "aboutToolStripMenuItem_Click");
                 Assert.Equal(DialogResult.OK, result);
                 Assert.Contains("AboutDialog", ui.Seen);
             });
@@ -254,10 +254,10 @@ namespace QualaTro.Tests
             Ui.Run(ui =>
             {
                 Dashboard dashboard = ui.Start();
-                Assert.Equal(new Point(350, 16), Ui.Get<Label>(dashboard, "lblClick").Location);
+                Assert.Equal(new Point(350, 16), Ui.Get<Label>(dashboard, "lblAttachments").Location);
                 dashboard.Size = new Size(900, 600);
-                Assert.Equal(new Point(180, 16), Ui.Get<Label>(dashboard, "lblClick").Location);
-                Assert.Equal(new Point(75, 8), Ui.Get<Label>(dashboard, "lblLogo").Location);
+                Assert.Equal(new Point(180, 16), Ui.Get<Label>(dashboard, "lblAttachments").Location);
+                Assert.Equal(new Point(75, 8), Ui.Get<Label>(dashboard, "lblSaveAttachments").Location);
             });
         }
     }
