@@ -22,33 +22,27 @@ public sealed class MboxSearchForm : Form
     #region Variables Declaration
 
     private System.Threading.Thread threadSearchInMBox;
-    private List<string> lstMarkedFiles = new List<string>();
     private bool isDemoMode = false;
-    private List<MboxrdStorageReader> lstMboxReader = new List<MboxrdStorageReader>();
-    private List<int> lstExpandedNodes = new List<int>();
     /// <summary>
     /// The search loops append here once beside each row they add. The save handlers index it by
     /// row position, so it must grow in the same order as the rows.
     /// </summary>
     private List<MapiMessage> lstMapi = new List<MapiMessage>();
     /// <summary>
-    /// Filled only by CreateListItem, one entry per row added to listViewStations. Row positions
+    /// Filled only by CreateListItem, one entry per row added to listViewResults. Row positions
     /// index it directly; double-click and convert rely on this.
     /// </summary>
     private List<MapiMessage> lstMapiItems = new List<MapiMessage>();
-    private int intMarked = 0;
     private int intExpanded = 0;
     private string strView = string.Empty;
     private TLLInterface licenseInterface = new TLLInterface(ResourceImages.LicensePublicKey(), ResourceStrings.LookupString(397099150));
     private bool isMarked = false;
-    private DirectoryInfo exportingFolder;
     
     /// <summary>
     /// Characters replaced by '-' when a subject is turned into a suggested file name in the save
     /// handlers.
     /// </summary>
-    char[] strInValid = { '\\', '/', ':', '*', '?', '"', '<', '>', '|', '[', ']', '^', '`', '~', '\t', '\n' };
-    char[] chrFileNum = { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' ' };
+    char[] invalidCharacters = { '\\', '/', ':', '*', '?', '"', '<', '>', '|', '[', ']', '^', '`', '~', '\t', '\n' };
     
     private SplitContainer splitContainer1;
 
@@ -70,7 +64,7 @@ public sealed class MboxSearchForm : Form
     private Button btnClear;
     private DateTimePicker dateTimePickerbeforeclicked;
     private RadioButton rdoAtachClciked;
-    private ListView listViewStations;
+    private ListView listViewResults;
     private ColumnHeader columnHeader1;
     private ColumnHeader columnHeader2;
     private ColumnHeader columnHeader3;
@@ -81,8 +75,8 @@ public sealed class MboxSearchForm : Form
     private CheckBox checkBoxSelectAll;
     private ImageList imageList1;
     private PictureBox picLoading;
-    private ContextMenuStrip treeContextMenuStrip;
-    private ToolStripMenuItem toolTipSaveAsMsg;
+    private ContextMenuStrip resultsContextMenuStrip;
+    private ToolStripMenuItem saveAsMSGToolStripMenuItem;
     private ToolStripMenuItem saveAsEMLToolStripMenuItem;
     private ToolStripMenuItem saveAsTXTToolStripMenuItem;
     private ToolStripMenuItem saveAsHTMLToolStripMenuItem;
@@ -128,16 +122,16 @@ public sealed class MboxSearchForm : Form
     }
     #endregion
 
-    #region rdoClicked_MouseHover ~
-    private void rdoClicked_MouseHover(object sender, EventArgs e)
+    #region btnStart_MouseHover ~
+    private void btnStart_MouseHover(object sender, EventArgs e)
     {
         btnStart.BackColor = Color.FromArgb(67, 130, 197);
         btnStart.ForeColor = Color.White;
     }
     #endregion
 
-    #region rdoClicked_MouseLeave ~
-    private void rdoClicked_MouseLeave(object sender, EventArgs e)
+    #region btnStart_MouseLeave ~
+    private void btnStart_MouseLeave(object sender, EventArgs e)
     {
         btnStart.BackColor = Color.White;
         btnStart.ForeColor = Color.FromArgb(67, 130, 197);
@@ -198,13 +192,13 @@ public sealed class MboxSearchForm : Form
         {
             // Cleared on the UI thread before the first match is added, so row positions start
             // from 0.
-            this.Invoke(new MethodInvoker(delegate() { intClearListViewColumnOfMarkedMails(); }));
+            this.Invoke(new MethodInvoker(delegate() { clearResults(); }));
             searchMails();
             this.Invoke(new MethodInvoker(delegate() { disablebtnUnStart(); }));
 
-            if (listViewStations.Items.Count > 0)
+            if (listViewResults.Items.Count > 0)
             {
-                MessageBox.Show((listViewStations.Items.Count) + ResourceStrings.LookupString(397114924), ResourceStrings.LookupString(397106508), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show((listViewResults.Items.Count) + ResourceStrings.LookupString(397114924), ResourceStrings.LookupString(397106508), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
@@ -228,7 +222,7 @@ public sealed class MboxSearchForm : Form
             if (strView == ResourceStrings.LookupString(397101577))
             {
                 // Shown through Invoke because this runs on the worker thread.
-                this.Invoke(new MethodInvoker(showPicLodingInStart));
+                this.Invoke(new MethodInvoker(showPicLoadingInStart));
 
                 // The radio buttons share Panel2, so Windows Forms keeps at most one of them
                 // checked. The six false tests in each branch only restate that. If none is
@@ -261,7 +255,7 @@ public sealed class MboxSearchForm : Form
                 {
                     searchAttachmentInFolder(this.treeViewFolder.Nodes[0]);
                 }
-                this.Invoke(new MethodInvoker(hidePicLodingInStart));                
+                this.Invoke(new MethodInvoker(hidePicLoadingInStart));                
             }
             else
             {
@@ -290,7 +284,7 @@ public sealed class MboxSearchForm : Form
     public System.Windows.Forms.ListViewItem CreateListItem(MapiMessage iMapiMessage)
     {
         // Added before the try so every returned row has exactly one entry here, even when filling
-        // the columns throws. Row i of listViewStations and entry i of this list then refer to the
+        // the columns throws. Row i of listViewResults and entry i of this list then refer to the
         // same message.
         lstMapiItems.Add(iMapiMessage);
 
@@ -380,35 +374,35 @@ public sealed class MboxSearchForm : Form
 
                         if (rdoToClicked.Checked == true && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
                         {
-                            ExpandNode(mboxReader);
+                            searchToInMailbox(mboxReader);
                         }
                         else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == true && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
                         {
-                            ExpandNode2(mboxReader);
+                            searchFromInMailbox(mboxReader);
                         }
                         else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == true && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
                         {
-                            ExpandNode3(mboxReader);
+                            searchSubjectInMailbox(mboxReader);
                         }
                         else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == true && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
                         {
-                            ExpandNode4(mboxReader);
+                            searchBeforeDateInMailbox(mboxReader);
                         }
                         else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == true && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
                         {
-                            ExpandNode5(mboxReader);
+                            searchAfterDateInMailbox(mboxReader);
                         }
                         else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == true && rdoAtachClciked.Checked == false)
                         {
-                            ExpandNode6(mboxReader);
+                            searchSameDateInMailbox(mboxReader);
                         }
                         else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == true)
                         {
-                            ExpandNode7(mboxReader);
+                            searchAttachmentInMailbox(mboxReader);
                         }
                         fs.Close();
 
-                        this.Invoke(new MethodInvoker(hidePicLodingAfterSearch));                    
+                        this.Invoke(new MethodInvoker(hidePicLoadingAfterSearch));                    
                     }
 
                     // Children are searched after this node's own file, so results are listed in
@@ -430,11 +424,11 @@ public sealed class MboxSearchForm : Form
     }
 
     /// <summary>
-    /// ExpandNode to ExpandNode7 each scan one opened mailbox to its end. Each lists every message
-    /// that passes one filter, in order: To, From, Subject, before date, after date, same date,
-    /// attachment.
+    /// searchToInMailbox to searchAttachmentInMailbox each scan one opened mailbox to its end. Each
+    /// lists every message that passes one filter, in order: To, From, Subject, before date, after
+    /// date, same date, attachment.
     /// </summary>
-    private void ExpandNode(MboxrdStorageReader mboxReader)
+    private void searchToInMailbox(MboxrdStorageReader mboxReader)
     {
         try
         {
@@ -455,7 +449,7 @@ public sealed class MboxSearchForm : Form
                     // row has been added.
                     this.Invoke(new MethodInvoker(delegate() 
                     { 
-                        listViewStations.Items.Add(CreateListItem(message)); 
+                        listViewResults.Items.Add(CreateListItem(message)); 
                     }
                     ));
                 }
@@ -469,7 +463,7 @@ public sealed class MboxSearchForm : Form
         }
     }
 
-    private void ExpandNode2(MboxrdStorageReader mboxReader)
+    private void searchFromInMailbox(MboxrdStorageReader mboxReader)
     {
         try
         {
@@ -484,7 +478,7 @@ public sealed class MboxSearchForm : Form
                     lstMapi.Add(message);
                     this.Invoke(new MethodInvoker(delegate() 
                     { 
-                        listViewStations.Items.Add(CreateListItem(message)); 
+                        listViewResults.Items.Add(CreateListItem(message)); 
                     }
                     ));
                 }
@@ -498,7 +492,7 @@ public sealed class MboxSearchForm : Form
         }
     }
 
-    private void ExpandNode3(MboxrdStorageReader mboxReader)
+    private void searchSubjectInMailbox(MboxrdStorageReader mboxReader)
     {
         try
         {
@@ -511,7 +505,7 @@ public sealed class MboxSearchForm : Form
                     lstMapi.Add(message);
                     this.Invoke(new MethodInvoker(delegate() 
                     { 
-                        listViewStations.Items.Add(CreateListItem(message)); 
+                        listViewResults.Items.Add(CreateListItem(message)); 
                     }
                     ));
                 }
@@ -525,7 +519,7 @@ public sealed class MboxSearchForm : Form
         }
     }
 
-    private void ExpandNode4(MboxrdStorageReader mboxReader)
+    private void searchBeforeDateInMailbox(MboxrdStorageReader mboxReader)
     {
         try
         {
@@ -541,7 +535,7 @@ public sealed class MboxSearchForm : Form
                     lstMapi.Add(message);
                     this.Invoke(new MethodInvoker(delegate() 
                     { 
-                        listViewStations.Items.Add(CreateListItem(message)); 
+                        listViewResults.Items.Add(CreateListItem(message)); 
                     }
                     ));
                 }
@@ -555,7 +549,7 @@ public sealed class MboxSearchForm : Form
         }
     }
 
-    private void ExpandNode5(MboxrdStorageReader mboxReader)
+    private void searchAfterDateInMailbox(MboxrdStorageReader mboxReader)
     {
         try
         {
@@ -570,7 +564,7 @@ public sealed class MboxSearchForm : Form
                     lstMapi.Add(message);
                     this.Invoke(new MethodInvoker(delegate() 
                     { 
-                        listViewStations.Items.Add(CreateListItem(message)); 
+                        listViewResults.Items.Add(CreateListItem(message)); 
                     }
                     ));
                 }
@@ -584,7 +578,7 @@ public sealed class MboxSearchForm : Form
         }
     }
 
-    private void ExpandNode6(MboxrdStorageReader mboxReader)
+    private void searchSameDateInMailbox(MboxrdStorageReader mboxReader)
     {
         try
         {
@@ -600,7 +594,7 @@ public sealed class MboxSearchForm : Form
                     lstMapi.Add(message);
                     this.Invoke(new MethodInvoker(delegate() 
                     { 
-                        listViewStations.Items.Add(CreateListItem(message)); 
+                        listViewResults.Items.Add(CreateListItem(message)); 
                     }
                     ));
                 }
@@ -614,7 +608,7 @@ public sealed class MboxSearchForm : Form
         }
     }
 
-    private void ExpandNode7(MboxrdStorageReader mboxReader)
+    private void searchAttachmentInMailbox(MboxrdStorageReader mboxReader)
     {
         try
         {
@@ -628,7 +622,7 @@ public sealed class MboxSearchForm : Form
                     lstMapi.Add(message);
                     this.Invoke(new MethodInvoker(delegate() 
                     { 
-                        listViewStations.Items.Add(CreateListItem(message)); 
+                        listViewResults.Items.Add(CreateListItem(message)); 
                     }
                     ));
                 }
@@ -680,7 +674,7 @@ public sealed class MboxSearchForm : Form
                         {
                             this.Invoke(new MethodInvoker(delegate()
                             {
-                                listViewStations.Items.Add(CreateListItem(message));
+                                listViewResults.Items.Add(CreateListItem(message));
                             }
                             ));
                             lstMapi.Add(message);
@@ -729,7 +723,7 @@ public sealed class MboxSearchForm : Form
                         {
                             this.Invoke(new MethodInvoker(delegate()
                             {
-                                listViewStations.Items.Add(CreateListItem(message));
+                                listViewResults.Items.Add(CreateListItem(message));
                             }
                             ));
                             lstMapi.Add(message);
@@ -776,7 +770,7 @@ public sealed class MboxSearchForm : Form
                         {
                             this.Invoke(new MethodInvoker(delegate()
                             {
-                                listViewStations.Items.Add(CreateListItem(message));
+                                listViewResults.Items.Add(CreateListItem(message));
                             }
                             ));
                             lstMapi.Add(message);
@@ -823,7 +817,7 @@ public sealed class MboxSearchForm : Form
                         {
                             this.Invoke(new MethodInvoker(delegate()
                             {
-                                listViewStations.Items.Add(CreateListItem(message));
+                                listViewResults.Items.Add(CreateListItem(message));
                             }
                             ));
                             lstMapi.Add(message);
@@ -870,7 +864,7 @@ public sealed class MboxSearchForm : Form
                         {
                             this.Invoke(new MethodInvoker(delegate()
                             {
-                                listViewStations.Items.Add(CreateListItem(message));
+                                listViewResults.Items.Add(CreateListItem(message));
                             }
                             ));
                             lstMapi.Add(message);
@@ -917,7 +911,7 @@ public sealed class MboxSearchForm : Form
                         {
                             this.Invoke(new MethodInvoker(delegate()
                             {
-                                listViewStations.Items.Add(CreateListItem(message));
+                                listViewResults.Items.Add(CreateListItem(message));
                             }
                             ));
                             lstMapi.Add(message);
@@ -964,7 +958,7 @@ public sealed class MboxSearchForm : Form
                         {
                             this.Invoke(new MethodInvoker(delegate()
                             {
-                                listViewStations.Items.Add(CreateListItem(message));
+                                listViewResults.Items.Add(CreateListItem(message));
                             }
                             ));
                             lstMapi.Add(message);
@@ -988,16 +982,16 @@ public sealed class MboxSearchForm : Form
     }
     #endregion
 
-    #region rdoToClicked_MouseHover ~
-    private void rdoToClicked_MouseHover(object sender, EventArgs e)
+    #region btnUnStart_MouseHover ~
+    private void btnUnStart_MouseHover(object sender, EventArgs e)
     {
         btnUnStart.BackColor = Color.FromArgb(67, 130, 197);
         btnUnStart.ForeColor = Color.White;
     }
     #endregion
 
-    #region rdoToClicked_MouseLeave ~
-    private void rdoToClicked_MouseLeave(object sender, EventArgs e)
+    #region btnUnStart_MouseLeave ~
+    private void btnUnStart_MouseLeave(object sender, EventArgs e)
     {
         btnUnStart.BackColor = Color.White;
         btnUnStart.ForeColor = Color.FromArgb(67, 130, 197);
@@ -1017,7 +1011,7 @@ public sealed class MboxSearchForm : Form
         dateTimePickerbeforeclicked.ResetText();
         dateTimePickerafterclicked.ResetText();
         dateTimePickersameclicked.ResetText();
-        listViewStations.Items.Clear();
+        listViewResults.Items.Clear();
         if (threadSearchInMBox!=null) 
         {
             // The field keeps the last worker after it ends. Abort on a thread that has already
@@ -1029,16 +1023,16 @@ public sealed class MboxSearchForm : Form
     }
     #endregion
 
-    #region btnUnStart_MouseOver ~
-    private void btnUnStart_MouseOver(object sender, EventArgs e)
+    #region btnClear_MouseHover ~
+    private void btnClear_MouseHover(object sender, EventArgs e)
     {
         btnClear.BackColor = Color.FromArgb(67, 130, 197);
         btnClear.ForeColor = Color.White;
     }
     #endregion
 
-    #region btnUnStart_MouseLeave ~
-    private void btnUnStart_MouseLeave(object sender, EventArgs e)
+    #region btnClear_MouseLeave ~
+    private void btnClear_MouseLeave(object sender, EventArgs e)
     {
         btnClear.BackColor = Color.White;
         btnClear.ForeColor = Color.FromArgb(67, 130, 197);
@@ -1099,7 +1093,7 @@ public sealed class MboxSearchForm : Form
         btnConvert.Enabled = false;
         try
         {
-            if (listViewStations.CheckedItems.Count <= 0)
+            if (listViewResults.CheckedItems.Count <= 0)
             {
                 MessageBox.Show(ResourceStrings.LookupString(397115389), ResourceStrings.LookupString(397102019), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -1111,7 +1105,7 @@ public sealed class MboxSearchForm : Form
             {
                 List<MapiMessage> lstMessages = new List<MapiMessage>();
                 // CheckedIndices holds row positions, which index lstMapiItems directly.
-                foreach (int iIndex in listViewStations.CheckedIndices)
+                foreach (int iIndex in listViewResults.CheckedIndices)
                 {
                     lstMessages.Add(lstMapiItems[iIndex]);
                 }
@@ -1132,7 +1126,7 @@ public sealed class MboxSearchForm : Form
     private void checkBoxSelectAll_CheckedChanged(object sender, EventArgs e)
     {
         // Only rows present now are ticked; rows added by a later search start unticked.
-        foreach (ListViewItem lvi in listViewStations.Items)
+        foreach (ListViewItem lvi in listViewResults.Items)
         {
             lvi.Checked = checkBoxSelectAll.Checked;
         }
@@ -1188,11 +1182,11 @@ public sealed class MboxSearchForm : Form
     #region listViewStations_MouseDoubleClick ~
     private void listViewStations_MouseDoubleClick(object sender, MouseEventArgs e)
     {
-        if (listViewStations.SelectedItems.Count > 0)
+        if (listViewResults.SelectedItems.Count > 0)
         {
             // MultiSelect is off, so the first selected item is the only one; its position indexes
             // lstMapiItems.
-            int Index = listViewStations.Items.IndexOf(listViewStations.SelectedItems[0]);
+            int Index = listViewResults.Items.IndexOf(listViewResults.SelectedItems[0]);
 
             MapiMessage message = lstMapiItems[Index];
 
@@ -1233,8 +1227,8 @@ public sealed class MboxSearchForm : Form
     }
     #endregion
 
-    #region toolTipSaveAsMsg_Click ~
-    private void toolTipSaveAsMsg_Click(object sender, EventArgs e)
+    #region saveAsMSGToolStripMenuItem_Click ~
+    private void saveAsMSGToolStripMenuItem_Click(object sender, EventArgs e)
     {
         // A missing licence is treated the same as a demo licence. The check runs at every click,
         // not only when the form is created.
@@ -1243,11 +1237,11 @@ public sealed class MboxSearchForm : Form
             DemoNoticeDialog obj = new DemoNoticeDialog();
             obj.ShowDialog();
         }
-        else if (listViewStations.SelectedItems.Count > 0)
+        else if (listViewResults.SelectedItems.Count > 0)
         {
             // The selected row's position indexes lstMapi. MultiSelect is off, so SelectedItems[0]
             // is the only selection.
-            MailMessage msg = lstMapi[listViewStations.Items.IndexOf(listViewStations.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
+            MailMessage msg = lstMapi[listViewResults.Items.IndexOf(listViewResults.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
 
             string fileName = msg.Subject;
 
@@ -1261,7 +1255,7 @@ public sealed class MboxSearchForm : Form
             {
                 // Each listed character becomes '-'. For example, "Re: Q3/Q4 plan?" gives "Re-
                 // Q3-Q4 plan-".
-                foreach (char chr in strInValid)
+                foreach (char chr in invalidCharacters)
                 {
                     fileName = fileName.Replace(chr, '-');
                 }
@@ -1287,7 +1281,7 @@ public sealed class MboxSearchForm : Form
 
     #region saveAsEMLToolStripMenuItem_Click ~
     /// <summary>
-    /// Same steps as toolTipSaveAsMsg_Click, saving as EML.
+    /// Same steps as saveAsMSGToolStripMenuItem_Click, saving as EML.
     /// </summary>
     private void saveAsEMLToolStripMenuItem_Click(object sender, EventArgs e)
     {
@@ -1296,9 +1290,9 @@ public sealed class MboxSearchForm : Form
             DemoNoticeDialog obj = new DemoNoticeDialog();
             obj.ShowDialog();
         }
-        else if (listViewStations.SelectedItems.Count > 0)
+        else if (listViewResults.SelectedItems.Count > 0)
         {
-            MailMessage msg = lstMapi[listViewStations.Items.IndexOf(listViewStations.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
+            MailMessage msg = lstMapi[listViewResults.Items.IndexOf(listViewResults.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
 
             string fileName = msg.Subject;
 
@@ -1308,7 +1302,7 @@ public sealed class MboxSearchForm : Form
             }
             else
             {
-                foreach (char chr in strInValid)
+                foreach (char chr in invalidCharacters)
                 {
                     fileName = fileName.Replace(chr, '-');
                 }
@@ -1332,7 +1326,7 @@ public sealed class MboxSearchForm : Form
 
     #region saveAsTXTToolStripMenuItem_Click ~
     /// <summary>
-    /// Same steps as toolTipSaveAsMsg_Click, but writes a plain text file.
+    /// Same steps as saveAsMSGToolStripMenuItem_Click, but writes a plain text file.
     /// </summary>
     private void saveAsTXTToolStripMenuItem_Click(object sender, EventArgs e)
     {
@@ -1341,9 +1335,9 @@ public sealed class MboxSearchForm : Form
             DemoNoticeDialog obj = new DemoNoticeDialog();
             obj.ShowDialog();
         }       
-        else if (listViewStations.SelectedItems.Count > 0)
+        else if (listViewResults.SelectedItems.Count > 0)
         {
-            MailMessage msg = lstMapi[listViewStations.Items.IndexOf(listViewStations.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
+            MailMessage msg = lstMapi[listViewResults.Items.IndexOf(listViewResults.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
 
             string fileName = msg.Subject;
 
@@ -1353,7 +1347,7 @@ public sealed class MboxSearchForm : Form
             }
             else
             {
-                foreach (char chr in strInValid)
+                foreach (char chr in invalidCharacters)
                 {
                     fileName = fileName.Replace(chr, '-');
                 }
@@ -1383,7 +1377,7 @@ public sealed class MboxSearchForm : Form
 
     #region saveAsHTMLToolStripMenuItem_Click ~
     /// <summary>
-    /// Same steps as toolTipSaveAsMsg_Click, saving as HTML.
+    /// Same steps as saveAsMSGToolStripMenuItem_Click, saving as HTML.
     /// </summary>
     private void saveAsHTMLToolStripMenuItem_Click(object sender, EventArgs e)
     {
@@ -1392,9 +1386,9 @@ public sealed class MboxSearchForm : Form
             DemoNoticeDialog obj = new DemoNoticeDialog();
             obj.ShowDialog();
         }
-        else if (listViewStations.SelectedItems.Count > 0)
+        else if (listViewResults.SelectedItems.Count > 0)
         {
-            MailMessage msg = lstMapi[listViewStations.Items.IndexOf(listViewStations.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
+            MailMessage msg = lstMapi[listViewResults.Items.IndexOf(listViewResults.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
 
             string fileName = msg.Subject;
 
@@ -1404,7 +1398,7 @@ public sealed class MboxSearchForm : Form
             }
             else
             {
-                foreach (char chr in strInValid)
+                foreach (char chr in invalidCharacters)
                 {
                     fileName = fileName.Replace(chr, '-');
                 }
@@ -1428,7 +1422,7 @@ public sealed class MboxSearchForm : Form
 
     #region saveAsMHTMLToolStripMenuItem_Click ~
     /// <summary>
-    /// Same steps as toolTipSaveAsMsg_Click, saving as MHTML.
+    /// Same steps as saveAsMSGToolStripMenuItem_Click, saving as MHTML.
     /// </summary>
     private void saveAsMHTMLToolStripMenuItem_Click(object sender, EventArgs e)
     {
@@ -1437,9 +1431,9 @@ public sealed class MboxSearchForm : Form
             DemoNoticeDialog obj = new DemoNoticeDialog();
             obj.ShowDialog();
         }
-        else if (listViewStations.SelectedItems.Count > 0)
+        else if (listViewResults.SelectedItems.Count > 0)
         {
-            MailMessage msg = lstMapi[listViewStations.Items.IndexOf(listViewStations.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
+            MailMessage msg = lstMapi[listViewResults.Items.IndexOf(listViewResults.SelectedItems[0])].ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions() { ConvertAsTnef = true });
 
             string fileName = msg.Subject;
 
@@ -1449,7 +1443,7 @@ public sealed class MboxSearchForm : Form
             }
             else
             {
-                foreach (char chr in strInValid)
+                foreach (char chr in invalidCharacters)
                 {
                     fileName = fileName.Replace(chr, '-');
                 }
@@ -1548,14 +1542,14 @@ public sealed class MboxSearchForm : Form
         this.dateTimePickerbeforeclicked = new System.Windows.Forms.DateTimePicker();
         this.btnConvert = new System.Windows.Forms.Button();
         this.txtSubject = new System.Windows.Forms.TextBox();
-        this.listViewStations = new System.Windows.Forms.ListView();
+        this.listViewResults = new System.Windows.Forms.ListView();
         this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
         this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
         this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
         this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
         this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
-        this.treeContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
-        this.toolTipSaveAsMsg = new System.Windows.Forms.ToolStripMenuItem();
+        this.resultsContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+        this.saveAsMSGToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.saveAsEMLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.saveAsTXTToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.saveAsHTMLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1577,7 +1571,7 @@ public sealed class MboxSearchForm : Form
         this.splitContainer1.Panel2.SuspendLayout();
         this.splitContainer1.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.picLoading)).BeginInit();
-        this.treeContextMenuStrip.SuspendLayout();
+        this.resultsContextMenuStrip.SuspendLayout();
         this.SuspendLayout();
         // 
         // splitContainer1
@@ -1604,7 +1598,7 @@ public sealed class MboxSearchForm : Form
         this.splitContainer1.Panel2.Controls.Add(this.dateTimePickerbeforeclicked);
         this.splitContainer1.Panel2.Controls.Add(this.btnConvert);
         this.splitContainer1.Panel2.Controls.Add(this.txtSubject);
-        this.splitContainer1.Panel2.Controls.Add(this.listViewStations);
+        this.splitContainer1.Panel2.Controls.Add(this.listViewResults);
         this.splitContainer1.Panel2.Controls.Add(this.btnClear);
         this.splitContainer1.Panel2.Controls.Add(this.rdoToClicked);
         this.splitContainer1.Panel2.Controls.Add(this.rdoBeforeClicked);
@@ -1750,33 +1744,33 @@ public sealed class MboxSearchForm : Form
         this.txtSubject.Size = new System.Drawing.Size(402, 26);
         this.txtSubject.TabIndex = 1;
         // 
-        // listViewStations
+        // listViewResults
         // 
-        this.listViewStations.AllowColumnReorder = true;
-        this.listViewStations.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-        this.listViewStations.CheckBoxes = true;
-        this.listViewStations.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+        this.listViewResults.AllowColumnReorder = true;
+        this.listViewResults.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+        this.listViewResults.CheckBoxes = true;
+        this.listViewResults.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.columnHeader1,
             this.columnHeader2,
             this.columnHeader3,
             this.columnHeader4,
             this.columnHeader5});
-        this.listViewStations.ContextMenuStrip = this.treeContextMenuStrip;
-        this.listViewStations.FullRowSelect = true;
-        this.listViewStations.GridLines = true;
-        this.listViewStations.HideSelection = false;
-        this.listViewStations.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-        this.listViewStations.LargeImageList = this.imageList1;
-        this.listViewStations.Location = new System.Drawing.Point(5, 235);
-        this.listViewStations.MultiSelect = false;
-        this.listViewStations.Name = "listViewStations";
-        this.listViewStations.ShowItemToolTips = true;
-        this.listViewStations.Size = new System.Drawing.Size(603, 248);
-        this.listViewStations.SmallImageList = this.imageList1;
-        this.listViewStations.TabIndex = 1;
-        this.listViewStations.UseCompatibleStateImageBehavior = false;
-        this.listViewStations.View = System.Windows.Forms.View.Details;
-        this.listViewStations.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listViewStations_MouseDoubleClick);
+        this.listViewResults.ContextMenuStrip = this.resultsContextMenuStrip;
+        this.listViewResults.FullRowSelect = true;
+        this.listViewResults.GridLines = true;
+        this.listViewResults.HideSelection = false;
+        this.listViewResults.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+        this.listViewResults.LargeImageList = this.imageList1;
+        this.listViewResults.Location = new System.Drawing.Point(5, 235);
+        this.listViewResults.MultiSelect = false;
+        this.listViewResults.Name = "listViewResults";
+        this.listViewResults.ShowItemToolTips = true;
+        this.listViewResults.Size = new System.Drawing.Size(603, 248);
+        this.listViewResults.SmallImageList = this.imageList1;
+        this.listViewResults.TabIndex = 1;
+        this.listViewResults.UseCompatibleStateImageBehavior = false;
+        this.listViewResults.View = System.Windows.Forms.View.Details;
+        this.listViewResults.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listViewStations_MouseDoubleClick);
         // 
         // columnHeader1
         // 
@@ -1803,29 +1797,29 @@ public sealed class MboxSearchForm : Form
         this.columnHeader5.Text = "DateTime";
         this.columnHeader5.Width = 220;
         // 
-        // treeContextMenuStrip
+        // resultsContextMenuStrip
         // 
-        this.treeContextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolTipSaveAsMsg,
+        this.resultsContextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.saveAsMSGToolStripMenuItem,
             this.saveAsEMLToolStripMenuItem,
             this.saveAsTXTToolStripMenuItem,
             this.saveAsHTMLToolStripMenuItem,
             this.saveAsMHTMLToolStripMenuItem});
-        this.treeContextMenuStrip.Name = "treeContextMenuStrip";
-        this.treeContextMenuStrip.Size = new System.Drawing.Size(177, 214);
+        this.resultsContextMenuStrip.Name = "resultsContextMenuStrip";
+        this.resultsContextMenuStrip.Size = new System.Drawing.Size(177, 214);
         // 
-        // toolTipSaveAsMsg
+        // saveAsMSGToolStripMenuItem
         // 
-        this.toolTipSaveAsMsg.Image = ((System.Drawing.Image)(ResourceImages.SaveAsMsgIcon()));
-        this.toolTipSaveAsMsg.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-        this.toolTipSaveAsMsg.Name = "toolTipSaveAsMsg";
-        this.toolTipSaveAsMsg.Size = new System.Drawing.Size(176, 42);
-        this.toolTipSaveAsMsg.Text = "Save As MSG";
-        this.toolTipSaveAsMsg.Click += new System.EventHandler(this.toolTipSaveAsMsg_Click);
+        this.saveAsMSGToolStripMenuItem.Image = ResourceImages.SaveAsMsgIcon();
+        this.saveAsMSGToolStripMenuItem.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+        this.saveAsMSGToolStripMenuItem.Name = "saveAsMSGToolStripMenuItem";
+        this.saveAsMSGToolStripMenuItem.Size = new System.Drawing.Size(176, 42);
+        this.saveAsMSGToolStripMenuItem.Text = "Save As MSG";
+        this.saveAsMSGToolStripMenuItem.Click += new System.EventHandler(this.saveAsMSGToolStripMenuItem_Click);
         // 
         // saveAsEMLToolStripMenuItem
         // 
-        this.saveAsEMLToolStripMenuItem.Image = ((System.Drawing.Image)(ResourceImages.SaveAsEmlIcon()));
+        this.saveAsEMLToolStripMenuItem.Image = ResourceImages.SaveAsEmlIcon();
         this.saveAsEMLToolStripMenuItem.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
         this.saveAsEMLToolStripMenuItem.Name = "saveAsEMLToolStripMenuItem";
         this.saveAsEMLToolStripMenuItem.Size = new System.Drawing.Size(176, 42);
@@ -1834,7 +1828,7 @@ public sealed class MboxSearchForm : Form
         // 
         // saveAsTXTToolStripMenuItem
         // 
-        this.saveAsTXTToolStripMenuItem.Image = ((System.Drawing.Image)(ResourceImages.SaveAsTxtIcon()));
+        this.saveAsTXTToolStripMenuItem.Image = ResourceImages.SaveAsTxtIcon();
         this.saveAsTXTToolStripMenuItem.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
         this.saveAsTXTToolStripMenuItem.Name = "saveAsTXTToolStripMenuItem";
         this.saveAsTXTToolStripMenuItem.Size = new System.Drawing.Size(176, 42);
@@ -1843,7 +1837,7 @@ public sealed class MboxSearchForm : Form
         // 
         // saveAsHTMLToolStripMenuItem
         // 
-        this.saveAsHTMLToolStripMenuItem.Image = ((System.Drawing.Image)(ResourceImages.SaveAsHtmlIcon()));
+        this.saveAsHTMLToolStripMenuItem.Image = ResourceImages.SaveAsHtmlIcon();
         this.saveAsHTMLToolStripMenuItem.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
         this.saveAsHTMLToolStripMenuItem.Name = "saveAsHTMLToolStripMenuItem";
         this.saveAsHTMLToolStripMenuItem.Size = new System.Drawing.Size(176, 42);
@@ -1852,7 +1846,7 @@ public sealed class MboxSearchForm : Form
         // 
         // saveAsMHTMLToolStripMenuItem
         // 
-        this.saveAsMHTMLToolStripMenuItem.Image = ((System.Drawing.Image)(ResourceImages.SaveAsMhtmlIcon()));
+        this.saveAsMHTMLToolStripMenuItem.Image = ResourceImages.SaveAsMhtmlIcon();
         this.saveAsMHTMLToolStripMenuItem.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
         this.saveAsMHTMLToolStripMenuItem.Name = "saveAsMHTMLToolStripMenuItem";
         this.saveAsMHTMLToolStripMenuItem.Size = new System.Drawing.Size(176, 42);
@@ -2011,20 +2005,20 @@ public sealed class MboxSearchForm : Form
         ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();
         this.splitContainer1.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)(this.picLoading)).EndInit();
-        this.treeContextMenuStrip.ResumeLayout(false);
+        this.resultsContextMenuStrip.ResumeLayout(false);
         this.ResumeLayout(false);
 
     }
     #endregion
 
-    #region intClearListViewColumnOfMarkedMails ~
+    #region clearResults ~
     /// <summary>
     /// Runs through Invoke at the start of every search. The rows and both message lists are
     /// cleared together, so row positions and list indices start again from 0.
     /// </summary>
-    private void intClearListViewColumnOfMarkedMails()
+    private void clearResults()
     {
-        listViewStations.Items.Clear();
+        listViewResults.Items.Clear();
         lstMapiItems.Clear();
         lstMapi.Clear();
     }
@@ -2037,15 +2031,15 @@ public sealed class MboxSearchForm : Form
     }
     #endregion
 
-    #region showPicLodingInStart ~
-    private void showPicLodingInStart()
+    #region showPicLoadingInStart ~
+    private void showPicLoadingInStart()
     {
         picLoading.Visible = true;
     }
     #endregion
 
-    #region hidePicLodingInStart ~
-    private void hidePicLodingInStart()
+    #region hidePicLoadingInStart ~
+    private void hidePicLoadingInStart()
     {
         picLoading.Visible = false;
     }
@@ -2058,15 +2052,15 @@ public sealed class MboxSearchForm : Form
     }
     #endregion
 
-    #region hidePicLodingAfterSearch ~
-    private void hidePicLodingAfterSearch()
+    #region hidePicLoadingAfterSearch ~
+    private void hidePicLoadingAfterSearch()
     {
         picLoading.Visible = false;
     }
     #endregion
 
-    #region hidePicLodingAfterStop ~
-    private void hidePicLodingAfterStop()
+    #region hidePicLoadingAfterStop ~
+    private void hidePicLoadingAfterStop()
     {
         btnUnStart.Enabled = false;
         picLoading.Visible = false;
@@ -2083,9 +2077,9 @@ public sealed class MboxSearchForm : Form
         if (threadSearchInMBox != null)
         {
             threadSearchInMBox.Abort();
-            if (listViewStations.Items.Count > 0)
+            if (listViewResults.Items.Count > 0)
             {
-                MessageBox.Show((listViewStations.Items.Count) + ResourceStrings.LookupString(397114924), ResourceStrings.LookupString(397106508), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show((listViewResults.Items.Count) + ResourceStrings.LookupString(397114924), ResourceStrings.LookupString(397106508), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
@@ -2093,7 +2087,7 @@ public sealed class MboxSearchForm : Form
             }           
         }
         // Called on the UI thread, where Invoke runs the delegate directly.
-        this.Invoke(new MethodInvoker(hidePicLodingAfterStop));
+        this.Invoke(new MethodInvoker(hidePicLoadingAfterStop));
     }
     #endregion
 }

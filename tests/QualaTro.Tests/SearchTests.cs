@@ -24,7 +24,7 @@ namespace QualaTro.Tests
             set?.Invoke(search);
             Ui.Click(search, "btnStart_Click");
             ui.WaitForThread(search, "threadSearchInMBox");
-            return Ui.Get<ListView>(search, "listViewStations").Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text).OrderBy(t => t).ToArray();
+            return Ui.Get<ListView>(search, "listViewResults").Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text).OrderBy(t => t).ToArray();
         }
 
         private static void Text(MboxSearchForm search, string box, string text)
@@ -54,7 +54,7 @@ namespace QualaTro.Tests
             Assert.Equal(new[] { "", "Hello Bob", "Imap one", "Sub mail" }, Find(ui, search, Labelled(search, "On or After Date"), s => Date(s, 4)));
             Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoSameClicked", s => Date(s, 2)));
             Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoAtachClciked"));
-            Assert.Equal(3, Ui.Get<ListView>(search, "listViewStations").Items[0].ImageIndex);
+            Assert.Equal(3, Ui.Get<ListView>(search, "listViewResults").Items[0].ImageIndex);
             Assert.Contains("MessageBox:1" + ResourceStrings.LookupString(397114924), ui.Seen);
         }
 
@@ -114,7 +114,7 @@ namespace QualaTro.Tests
                 Ui.Click(search, "btnStart_Click");
                 ui.WaitFor(() => !first.IsAlive);
                 ui.WaitForThread(search, "threadSearchInMBox");
-                Assert.Equal(300, Ui.Get<ListView>(search, "listViewStations").Items.Count);
+                Assert.Equal(300, Ui.Get<ListView>(search, "listViewResults").Items.Count);
                 Assert.Equal(300, Ui.Get<System.Collections.Generic.List<Aspose.Email.Mapi.MapiMessage>>(search, "lstMapi").Count);
             });
         }
@@ -151,14 +151,14 @@ namespace QualaTro.Tests
                 Ui.Click(search, "btnConvert_Click");
                 Assert.Equal(new[] { "Hello Bob (1).eml", "Hello Bob.eml" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
 
-                ListView results = Ui.Get<ListView>(search, "listViewStations");
+                ListView results = Ui.Get<ListView>(search, "listViewResults");
                 results.Items[1].Selected = true;
                 string window = null;
                 ui.On<MessageViewForm>(f => { window = Ui.Get<Label>(f, "_subject").Text; f.Close(); });
                 Ui.Click(search, "listViewStations_MouseDoubleClick");
                 Assert.Equal(ResourceStrings.LookupString(397101475) + "Hello Bob", window);
 
-                Ui.Click(search, "toolTipSaveAsMsg_Click");
+                Ui.Click(search, "saveAsMSGToolStripMenuItem_Click");
                 Assert.Equal("DemoNoticeDialog", ui.Seen.Last());
 
                 Ui.Click(search, "btnUnStart_Click");
