@@ -24,8 +24,7 @@ public sealed class MessageViewForm : Form
 
     private List<MapiAttachment> attachments = new List<MapiAttachment>();
 
-    private char[] kar0 = { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' ' },
-                   kar = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', '[', ']', '^', '`', '~' };
+    private char[] invalidCharacters = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', '[', ']', '^', '`', '~' };
 
     #endregion Properties
 
@@ -37,7 +36,7 @@ public sealed class MessageViewForm : Form
     private Label _infoLabel;
     private Label _attachmentsLabel;
     private Label _subject;
-    private Label _fromD;
+    private Label _date;
     private PictureBox _pictureBox;
     private ToolStrip _toolStrip;
     private ToolStripButton _exportEml;
@@ -52,7 +51,7 @@ public sealed class MessageViewForm : Form
     private Label _cc;
     private WebBrowser _webBrowser1;
     private TabPage tabPage2;
-    private ListView _ExplorerListview;
+    private ListView _attachmentsListView;
     private ContextMenuStrip _contextMenuStrip;
     private ToolStripMenuItem _saveMenuItem;
     private ImageList _imageList;
@@ -73,7 +72,7 @@ public sealed class MessageViewForm : Form
         this._nolaunch = nolaunch;
 
         MailMessage msg = mailItem.ToMailMessage(new MailConversionOptions { ConvertAsTnef = true });
-        this._fromD.Text = mailItem.DeliveryTime.ToLongDateString() + " " + _item.DeliveryTime.ToLongTimeString();
+        this._date.Text = mailItem.DeliveryTime.ToLongDateString() + " " + _item.DeliveryTime.ToLongTimeString();
         this._from.Text = ResourceStrings.LookupString(397101526) + mailItem.SenderName;
         this._to.Text = ResourceStrings.LookupString(397101512) + mailItem.DisplayTo;
         this._cc.Text = ResourceStrings.LookupString(397101500) + mailItem.DisplayCc;
@@ -130,9 +129,9 @@ public sealed class MessageViewForm : Form
         //Check whether to display the Demo Mode Message
         if (IsRestricted() == true)
         {
-            DemoNoticeDialog t = new DemoNoticeDialog();
-            t.ShowDialog();
-            t.Dispose();
+            DemoNoticeDialog notice = new DemoNoticeDialog();
+            notice.ShowDialog();
+            notice.Dispose();
         }
         else
         {
@@ -154,15 +153,15 @@ public sealed class MessageViewForm : Form
     {
         if (IsRestricted() == true)
         {
-            DemoNoticeDialog t = new DemoNoticeDialog();
-            t.ShowDialog();
-            t.Dispose();
+            DemoNoticeDialog notice = new DemoNoticeDialog();
+            notice.ShowDialog();
+            notice.Dispose();
         }
         else
         {
             try
             {
-                //Called folder browser diaglog
+                //Called folder browser dialog
                 if (folderOfSave.ShowDialog() == DialogResult.OK)
                     if (GetMessage().Attachments.Count > 0)
                     {
@@ -176,7 +175,7 @@ public sealed class MessageViewForm : Form
                         }
                         else
                         {
-                            foreach (char item in kar)
+                            foreach (char item in invalidCharacters)
                             {
                                 fileName = fileName.Replace(item, '-');
                             }
@@ -202,7 +201,7 @@ public sealed class MessageViewForm : Form
         }
     }
 
-    private void tabPage1_Enter(object sender, EventArgs e)
+    private void _infoLabel_Click(object sender, EventArgs e)
     {
         this.tabControl1.SelectTab(0);
         if (!this._infopanel.Visible)
@@ -213,7 +212,7 @@ public sealed class MessageViewForm : Form
             this._infopanel.Visible = false;
     }
 
-    private void webBrowser1_Enter(object sender, EventArgs e)
+    private void _attachmentsLabel_Click(object sender, EventArgs e)
     {
         if (this.tabControl1.SelectedTab != this.tabControl1.TabPages[1])
         {
@@ -304,7 +303,7 @@ public sealed class MessageViewForm : Form
                     lvi.ImageIndex = 15;
                 }
 
-                this._ExplorerListview.Items.Add(lvi);
+                this._attachmentsListView.Items.Add(lvi);
             }
         }
     }
@@ -316,15 +315,15 @@ public sealed class MessageViewForm : Form
         //Check whether to display the Demo Mode Message
         if (IsRestricted() == true)
         {
-            DemoNoticeDialog t = new DemoNoticeDialog();
-            t.ShowDialog();
-            t.Dispose();
+            DemoNoticeDialog notice = new DemoNoticeDialog();
+            notice.ShowDialog();
+            notice.Dispose();
         }
         else
         {
-            if (this._ExplorerListview.SelectedItems.Count > 0)
+            if (this._attachmentsListView.SelectedItems.Count > 0)
             {
-                MapiAttachment attachment = attachments[this._ExplorerListview.Items.IndexOf(this._ExplorerListview.SelectedItems[0])];
+                MapiAttachment attachment = attachments[this._attachmentsListView.Items.IndexOf(this._attachmentsListView.SelectedItems[0])];
                 string exten = "*" + Path.GetExtension(attachment.FileName);
                 this._saveFileDialog1.Filter = exten + "|" + exten;
                 this._saveFileDialog1.FileName = Path.GetFileName(attachment.FileName);
@@ -340,18 +339,18 @@ public sealed class MessageViewForm : Form
     }
     #endregion _SaveFileOnDoubleClick_
 
-    #region _SaveFileOnDoubleClick_
-    private string CheckFile(string filepath, string extention)
+    #region CheckFile
+    private string CheckFile(string filepath, string defaultExtension)
     {
         if (File.Exists(filepath))
         {
             string Dir = Path.GetDirectoryName(filepath);
             string filename = Path.GetFileNameWithoutExtension(filepath);
             string extension = string.Empty;
-            if (extention == string.Empty)
+            if (defaultExtension == string.Empty)
                 extension = Path.GetExtension(filepath);
             else
-                extension = extention;
+                extension = defaultExtension;
             int i = 0;
 
             Regex rx = new Regex(@"\((\d+)\)$");
@@ -408,7 +407,7 @@ public sealed class MessageViewForm : Form
         this._infoLabel = new Label();
         this._attachmentsLabel = new Label();
         this._subject = new Label();
-        this._fromD = new Label();
+        this._date = new Label();
         this._pictureBox = new PictureBox();
         this._toolStrip = new ToolStrip();
         this._exportEml = new ToolStripButton();
@@ -423,7 +422,7 @@ public sealed class MessageViewForm : Form
         this._cc = new Label();
         this._webBrowser1 = new WebBrowser();
         this.tabPage2 = new TabPage();
-        this._ExplorerListview = new ListView();
+        this._attachmentsListView = new ListView();
         this._contextMenuStrip = new ContextMenuStrip(this.components);
         this._saveMenuItem = new ToolStripMenuItem();
         this._imageList = new ImageList(this.components);
@@ -466,7 +465,7 @@ public sealed class MessageViewForm : Form
         this._headerPanel.Controls.Add(this._infoLabel);
         this._headerPanel.Controls.Add(this._attachmentsLabel);
         this._headerPanel.Controls.Add(this._subject);
-        this._headerPanel.Controls.Add(this._fromD);
+        this._headerPanel.Controls.Add(this._date);
         this._headerPanel.Controls.Add(this._pictureBox);
         this._headerPanel.Dock = DockStyle.Top;
         this._headerPanel.Font = new Font(ResourceStrings.LookupString(397099577), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -487,14 +486,14 @@ public sealed class MessageViewForm : Form
         this._infoLabel.TabIndex = 5;
         this._infoLabel.Text = ResourceStrings.LookupString(397104701);
         this._infoLabel.TextAlign = ContentAlignment.MiddleRight;
-        this._infoLabel.Click += new EventHandler(this.tabPage1_Enter);
+        this._infoLabel.Click += new EventHandler(this._infoLabel_Click);
         // 
         // _attachmentsLabel
         // 
         this._attachmentsLabel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this._attachmentsLabel.AutoSize = true;
         this._attachmentsLabel.ForeColor = Color.Blue;
-        this._attachmentsLabel.Image = ResourceImages.tc();
+        this._attachmentsLabel.Image = ResourceImages.AttachmentsImage();
         this._attachmentsLabel.ImageAlign = ContentAlignment.MiddleLeft;
         this._attachmentsLabel.Location = new Point(863, 26);
         this._attachmentsLabel.Name = ResourceStrings.LookupString(397104764);
@@ -502,7 +501,7 @@ public sealed class MessageViewForm : Form
         this._attachmentsLabel.TabIndex = 4;
         this._attachmentsLabel.Text = ResourceStrings.LookupString(397104741);
         this._attachmentsLabel.TextAlign = ContentAlignment.MiddleRight;
-        this._attachmentsLabel.Click += new EventHandler(this.webBrowser1_Enter);
+        this._attachmentsLabel.Click += new EventHandler(this._attachmentsLabel_Click);
         // 
         // _subject
         // 
@@ -514,14 +513,14 @@ public sealed class MessageViewForm : Form
         this._subject.TabIndex = 3;
         this._subject.Text = ResourceStrings.LookupString(397101475);
         // 
-        // _fromD
+        // _date
         // 
-        this._fromD.AutoSize = true;
-        this._fromD.Location = new Point(102, 26);
-        this._fromD.Name = ResourceStrings.LookupString(397104659);
-        this._fromD.Size = new Size(64, 15);
-        this._fromD.TabIndex = 2;
-        this._fromD.Text = ResourceStrings.LookupString(397104643);
+        this._date.AutoSize = true;
+        this._date.Location = new Point(102, 26);
+        this._date.Name = ResourceStrings.LookupString(397104659);
+        this._date.Size = new Size(64, 15);
+        this._date.TabIndex = 2;
+        this._date.Text = ResourceStrings.LookupString(397104643);
         // 
         // _pictureBox
         // 
@@ -655,7 +654,7 @@ public sealed class MessageViewForm : Form
         // 
         // tabPage2
         // 
-        this.tabPage2.Controls.Add(this._ExplorerListview);
+        this.tabPage2.Controls.Add(this._attachmentsListView);
         this.tabPage2.Location = new Point(24, 4);
         this.tabPage2.Name = ResourceStrings.LookupString(397110840);
         this.tabPage2.Size = new Size(978, 474);
@@ -663,19 +662,19 @@ public sealed class MessageViewForm : Form
         this.tabPage2.Text = ResourceStrings.LookupString(397110840);
         this.tabPage2.UseVisualStyleBackColor = true;
         // 
-        // _ExplorerListview
+        // _attachmentsListView
         // 
-        this._ExplorerListview.BorderStyle = BorderStyle.None;
-        this._ExplorerListview.ContextMenuStrip = this._contextMenuStrip;
-        this._ExplorerListview.Dock = DockStyle.Fill;
-        this._ExplorerListview.LargeImageList = this._imageList;
-        this._ExplorerListview.Location = new Point(0, 0);
-        this._ExplorerListview.Name = ResourceStrings.LookupString(397110823);
-        this._ExplorerListview.Size = new Size(978, 474);
-        this._ExplorerListview.SmallImageList = this._imageList;
-        this._ExplorerListview.TabIndex = 0;
-        this._ExplorerListview.UseCompatibleStateImageBehavior = false;
-        this._ExplorerListview.MouseDoubleClick += new MouseEventHandler(this.SaveFileOnDoubleClick);
+        this._attachmentsListView.BorderStyle = BorderStyle.None;
+        this._attachmentsListView.ContextMenuStrip = this._contextMenuStrip;
+        this._attachmentsListView.Dock = DockStyle.Fill;
+        this._attachmentsListView.LargeImageList = this._imageList;
+        this._attachmentsListView.Location = new Point(0, 0);
+        this._attachmentsListView.Name = ResourceStrings.LookupString(397110823);
+        this._attachmentsListView.Size = new Size(978, 474);
+        this._attachmentsListView.SmallImageList = this._imageList;
+        this._attachmentsListView.TabIndex = 0;
+        this._attachmentsListView.UseCompatibleStateImageBehavior = false;
+        this._attachmentsListView.MouseDoubleClick += new MouseEventHandler(this.SaveFileOnDoubleClick);
         // 
         // _contextMenuStrip
         // 

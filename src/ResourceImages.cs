@@ -11,6 +11,7 @@ public static class ResourceImages
 
     public static string LicensePublicKey() { return string.Empty; }
 
+    public static Image AttachmentsImage() { return Blank(); }
     public static Image BuyNowImage() { return Blank(); }
     public static Image ClearImage() { return Blank(); }
     public static Image ConvertImage() { return Blank(); }
@@ -39,5 +40,4 @@ public static class ResourceImages
     public static Image SelectAllImage() { return Blank(); }
     public static Image SelectImage() { return Blank(); }
     public static Image StopImage() { return Blank(); }
-    public static Image tc() { return Blank(); }
 }

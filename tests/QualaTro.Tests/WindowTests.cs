@@ -34,8 +34,8 @@ namespace QualaTro.Tests
                 ui.On<MessageViewForm>(f =>
                 {
                     subject = Ui.Get<Label>(f, "_subject").Text;
-                    attachments = Ui.Get<ListView>(f, "_ExplorerListview").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-                    Ui.Click(f, "tabPage1_Enter");
+                    attachments = Ui.Get<ListView>(f, "_attachmentsListView").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    Ui.Click(f, "_infoLabel_Click");
                     Ui.Click(f, "_extractAttachments_Click");
                     Ui.Click(f, "SaveFileOnClick");
                     f.Close();
