@@ -1,4 +1,3 @@
-#pragma warning disable 108
 using QualaTro.Properties;
 namespace QualaTro
 {
@@ -8,15 +7,13 @@ namespace QualaTro
     using System.Drawing;
     using System.IO;
     using System.Linq;
-    using System.Reflection;
-    using System.Resources;
     using System.Threading;
     using System.Windows.Forms;
 
     public sealed class OpenFile : Form
     {
-        private List<string> fileNamesField;
-        private Thread t;
+        private List<string> selectedFiles;
+        private Thread scanThread;
         private Button btnBrowseFiles;
         private OpenFileDialog ofdBrowse;
         private FolderBrowserDialog fbdFolder;
@@ -26,7 +23,7 @@ namespace QualaTro
         private ColumnHeader chDate;
         private Button btnAddFolder;
         private Button btnCancel;
-        private Button btnConvert;
+        private Button btnOk;
         private CheckBox chkAllFiles;
         private Button btnScanFolder;
         private PictureBox pbAnimation;
@@ -44,12 +41,12 @@ namespace QualaTro
         /// </summary>
         public List<string> GetSelectedFiles()
         {
-            return this.fileNamesField;
+            return this.selectedFiles;
         }
 
         public void SetSelectedFiles(List<string> files)
         {
-            this.fileNamesField = files;
+            this.selectedFiles = files;
         }
 
         /// <summary>
@@ -59,27 +56,22 @@ namespace QualaTro
         /// </summary>
         public void AddFile(FileInfo f)
         {
-            MethodInvoker invoker = null;
-            ListViewItem it = new ListViewItem();
+            ListViewItem item = new ListViewItem();
             try
             {
-                it.Text = f.FullName;
+                item.Text = f.FullName;
                 if (f.Length < 1024000L)
                 {
-                    it.SubItems.Add((Convert.ToDouble(f.Length) / 1000).ToString() + ResourceStrings.LookupString(397112173));
+                    item.SubItems.Add((Convert.ToDouble(f.Length) / 1000).ToString() + ResourceStrings.LookupString(397112173));
                 }
                 else
                 {
-                    it.SubItems.Add((Convert.ToDouble(f.Length) / 1000000).ToString() + ResourceStrings.LookupString(397109109));
+                    item.SubItems.Add((Convert.ToDouble(f.Length) / 1000000).ToString() + ResourceStrings.LookupString(397109109));
                 }
-                it.SubItems.Add(f.LastWriteTime.ToString());
-                if (invoker == null)
-                {
-                    invoker = delegate {
-                        this.lvwFiles.Items.Add(it);
-                    };
-                }
-                this.Invoke(invoker);
+                item.SubItems.Add(f.LastWriteTime.ToString());
+                this.Invoke(new MethodInvoker(delegate {
+                    this.lvwFiles.Items.Add(item);
+                }));
             }
             catch (Exception exception) when (!(exception is ThreadAbortException))
             {
@@ -95,7 +87,7 @@ namespace QualaTro
         {
             try
             {
-                IEnumerator<FileInfo> enumerator = directory.EnumerateFiles(ResourceStrings.LookupString(397102117)).Where<FileInfo>(x =>
+                foreach (FileInfo file in directory.EnumerateFiles(ResourceStrings.LookupString(397102117)).Where(x =>
                     x.Extension == ResourceStrings.LookupString(397101956) || x.Extension == ResourceStrings.LookupString(397101956)
                     || x.Extension == ResourceStrings.LookupString(397101968) || x.Extension == ResourceStrings.LookupString(397101944)
                     || x.Extension == ResourceStrings.LookupString(397101933) || x.Name == ResourceStrings.LookupString(397101979)
@@ -103,29 +95,15 @@ namespace QualaTro
                     || x.Name == ResourceStrings.LookupString(397101898) || x.Name == ResourceStrings.LookupString(397101885)
                     || x.Name == ResourceStrings.LookupString(397101872) || x.Name == ResourceStrings.LookupString(397101861)
                     || x.Name == ResourceStrings.LookupString(397101850) || x.Name == ResourceStrings.LookupString(397101839)
-                ).GetEnumerator();
-                try
+                ))
                 {
-                    while (enumerator.MoveNext())
-                    {
-                        FileInfo current = enumerator.Current;
-                        this.AddFile(current);
-                    }
-                }
-                finally
-                {
-                    // Disposing in finally releases the directory enumeration even when AddFile
-                    // throws partway through.
-                    if (enumerator != null)
-                    {
-                        enumerator.Dispose();
-                    }
+                    this.AddFile(file);
                 }
                 if (directory.GetDirectories().Length > 0)
                 {
-                    foreach (DirectoryInfo info3 in directory.GetDirectories())
+                    foreach (DirectoryInfo subDirectory in directory.GetDirectories())
                     {
-                        this.AddFileToList(info3);
+                        this.AddFileToList(subDirectory);
                     }
                 }
             }
@@ -139,7 +117,7 @@ namespace QualaTro
         /// </summary>
         private void btnBrowseFiles_MouseEnter(object sender, EventArgs e)
         {
-            this.btnBrowseFiles.BackColor = Color.FromArgb(0x43, 130, 0xc5);
+            this.btnBrowseFiles.BackColor = Color.FromArgb(67, 130, 197);
             this.btnBrowseFiles.ForeColor = Color.White;
         }
 
@@ -179,13 +157,13 @@ namespace QualaTro
             }
         }
 
-        private void btnBrowseFolder_MouseEnter(object sender, EventArgs e)
+        private void btnAddFolder_MouseEnter(object sender, EventArgs e)
         {
-            this.btnAddFolder.BackColor = Color.FromArgb(0x43, 130, 0xc5);
+            this.btnAddFolder.BackColor = Color.FromArgb(67, 130, 197);
             this.btnAddFolder.ForeColor = Color.White;
         }
 
-        private void btnBrowseFolder_MouseLeave(object sender, EventArgs e)
+        private void btnAddFolder_MouseLeave(object sender, EventArgs e)
         {
             this.btnAddFolder.BackColor = Color.Navy;
             this.btnAddFolder.ForeColor = Color.White;
@@ -201,14 +179,14 @@ namespace QualaTro
             {
                 this.lvwFiles.Items.Clear();
                 this.btnAddFolder.Enabled = this.btnScanFolder.Enabled = false;
-                this.t = new Thread(new ThreadStart(this.SearchForFileOrFolder));
-                this.t.Start();
+                this.scanThread = new Thread(new ThreadStart(this.ScanFolder));
+                this.scanThread.Start();
             }
         }
 
         private void btnCancel_MouseEnter(object sender, EventArgs e)
         {
-            this.btnCancel.BackColor = Color.FromArgb(0x43, 130, 0xc5);
+            this.btnCancel.BackColor = Color.FromArgb(67, 130, 197);
             this.btnCancel.ForeColor = Color.White;
         }
 
@@ -223,16 +201,16 @@ namespace QualaTro
             base.DialogResult = DialogResult.Cancel;
         }
 
-        private void btnConvert_MouseEnter(object sender, EventArgs e)
+        private void btnOk_MouseEnter(object sender, EventArgs e)
         {
-            this.btnConvert.BackColor = Color.FromArgb(0x43, 130, 0xc5);
-            this.btnConvert.ForeColor = Color.White;
+            this.btnOk.BackColor = Color.FromArgb(67, 130, 197);
+            this.btnOk.ForeColor = Color.White;
         }
 
-        private void btnConvert_MouseLeave(object sender, EventArgs e)
+        private void btnOk_MouseLeave(object sender, EventArgs e)
         {
-            this.btnConvert.BackColor = Color.Navy;
-            this.btnConvert.ForeColor = Color.White;
+            this.btnOk.BackColor = Color.Navy;
+            this.btnOk.ForeColor = Color.White;
         }
 
         /// <summary>
@@ -240,7 +218,7 @@ namespace QualaTro
         /// GetSelectedFiles, so anything already in it stays. Setting DialogResult closes a modally
         /// shown form.
         /// </summary>
-        private void btnConvert_Click(object sender, EventArgs e)
+        private void btnOk_Click(object sender, EventArgs e)
         {
             if (this.lvwFiles.Items.Count > 0)
             {
@@ -288,27 +266,27 @@ namespace QualaTro
         /// <summary>
         /// Scan-thread entry point. The animation is shown before the walk and hidden after it.
         /// </summary>
-        private void SearchForFileOrFolder()
+        private void ScanFolder()
         {
             try
             {
-                this.Invoke(new MethodInvoker(this.ShowList));
+                this.Invoke(new MethodInvoker(this.ShowAnimation));
                 // True only when a whole drive is picked, where the path equals its own root.
                 if (Path.GetPathRoot(this.fbdFolder.SelectedPath) == this.fbdFolder.SelectedPath)
                 {
-                    DriveInfo info = new DriveInfo(this.fbdFolder.SelectedPath);
+                    DriveInfo drive = new DriveInfo(this.fbdFolder.SelectedPath);
                     // A drive that is not ready gets a message and no scan.
-                    if (info.IsReady)
+                    if (drive.IsReady)
                     {
                         // Only the root's subfolders are walked, so files lying directly in the
                         // drive root are not listed. One failing subfolder does not stop the
                         // others.
-                        DirectoryInfo[] directories = info.RootDirectory.GetDirectories();
-                        foreach (DirectoryInfo info2 in directories)
+                        DirectoryInfo[] directories = drive.RootDirectory.GetDirectories();
+                        foreach (DirectoryInfo subDirectory in directories)
                         {
                             try
                             {
-                                this.AddFileToList(info2);
+                                this.AddFileToList(subDirectory);
                             }
                             catch (Exception)
                             {
@@ -324,7 +302,7 @@ namespace QualaTro
                 {
                     this.AddFileToList(new DirectoryInfo(this.fbdFolder.SelectedPath));
                 }
-                this.Invoke(new MethodInvoker(this.ShowListView));
+                this.Invoke(new MethodInvoker(this.HideAnimation));
                 MessageBox.Show(this.lvwFiles.Items.Count + ResourceStrings.LookupString(397112104), ResourceStrings.LookupString(397102131), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch (Exception)
@@ -338,12 +316,12 @@ namespace QualaTro
             }
         }
 
-        private void ShowList()
+        private void ShowAnimation()
         {
             this.pbAnimation.Visible = true;
         }
 
-        private void ShowListView()
+        private void HideAnimation()
         {
             this.pbAnimation.Visible = false;
             this.btnAddFolder.Enabled = this.btnScanFolder.Enabled = true;
@@ -354,9 +332,9 @@ namespace QualaTro
         /// </summary>
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            if (this.t != null)
+            if (this.scanThread != null)
             {
-                this.t.Abort();
+                this.scanThread.Abort();
             }
             base.OnFormClosed(e);
         }
@@ -382,7 +360,7 @@ namespace QualaTro
             this.chDate = new ColumnHeader();
             this.btnAddFolder = new Button();
             this.btnCancel = new Button();
-            this.btnConvert = new Button();
+            this.btnOk = new Button();
             this.chkAllFiles = new CheckBox();
             this.btnScanFolder = new Button();
             this.pbAnimation = new PictureBox();
@@ -446,8 +424,8 @@ namespace QualaTro
             this.btnAddFolder.Text = ResourceStrings.LookupString(397111749);
             this.btnAddFolder.UseVisualStyleBackColor = false;
             this.btnAddFolder.Click += new EventHandler(this.btnBrowseFolder_Click);
-            this.btnAddFolder.MouseEnter += new EventHandler(this.btnBrowseFolder_MouseEnter);
-            this.btnAddFolder.MouseLeave += new EventHandler(this.btnBrowseFolder_MouseLeave);
+            this.btnAddFolder.MouseEnter += new EventHandler(this.btnAddFolder_MouseEnter);
+            this.btnAddFolder.MouseLeave += new EventHandler(this.btnAddFolder_MouseLeave);
             // btnCancel
             this.btnCancel.BackColor = Color.Navy;
             this.btnCancel.FlatStyle = FlatStyle.Flat;
@@ -462,20 +440,20 @@ namespace QualaTro
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
             this.btnCancel.MouseEnter += new EventHandler(this.btnCancel_MouseEnter);
             this.btnCancel.MouseLeave += new EventHandler(this.btnCancel_MouseLeave);
-            // btnConvert
-            this.btnConvert.BackColor = Color.Navy;
-            this.btnConvert.FlatStyle = FlatStyle.Flat;
-            this.btnConvert.Font = new Font(ResourceStrings.LookupString(397099577), 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.btnConvert.ForeColor = Color.White;
-            this.btnConvert.Location = new Point(551, 435);
-            this.btnConvert.Name = ResourceStrings.LookupString(397111732);
-            this.btnConvert.Size = new Size(102, 33);
-            this.btnConvert.TabIndex = 19;
-            this.btnConvert.Text = ResourceStrings.LookupString(397099040);
-            this.btnConvert.UseVisualStyleBackColor = false;
-            this.btnConvert.Click += new EventHandler(this.btnConvert_Click);
-            this.btnConvert.MouseEnter += new EventHandler(this.btnConvert_MouseEnter);
-            this.btnConvert.MouseLeave += new EventHandler(this.btnConvert_MouseLeave);
+            // btnOk
+            this.btnOk.BackColor = Color.Navy;
+            this.btnOk.FlatStyle = FlatStyle.Flat;
+            this.btnOk.Font = new Font(ResourceStrings.LookupString(397099577), 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.btnOk.ForeColor = Color.White;
+            this.btnOk.Location = new Point(551, 435);
+            this.btnOk.Name = ResourceStrings.LookupString(397111732);
+            this.btnOk.Size = new Size(102, 33);
+            this.btnOk.TabIndex = 19;
+            this.btnOk.Text = ResourceStrings.LookupString(397099040);
+            this.btnOk.UseVisualStyleBackColor = false;
+            this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnOk.MouseEnter += new EventHandler(this.btnOk_MouseEnter);
+            this.btnOk.MouseLeave += new EventHandler(this.btnOk_MouseLeave);
             // chkAllFiles
             this.chkAllFiles.AutoSize = true;
             this.chkAllFiles.Location = new Point(18, 267);
@@ -506,7 +484,7 @@ namespace QualaTro
             this.pbAnimation.Visible = false;
             // pbBanner
             this.pbBanner.Dock = DockStyle.Top;
-            this.pbBanner.Image = (Image)ResourceImages.HeaderImage();
+            this.pbBanner.Image = ResourceImages.HeaderImage();
             this.pbBanner.ImageLocation = string.Empty;
             this.pbBanner.Location = new Point(0, 0);
             this.pbBanner.Name = ResourceStrings.LookupString(397099906);
@@ -522,7 +500,7 @@ namespace QualaTro
             this.Controls.Add(this.btnScanFolder);
             this.Controls.Add(this.pbBanner);
             this.Controls.Add(this.chkAllFiles);
-            this.Controls.Add(this.btnConvert);
+            this.Controls.Add(this.btnOk);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnAddFolder);
             this.Controls.Add(this.lvwFiles);

@@ -167,7 +167,7 @@ namespace QualaTro.Tests
                 {
                     foreach (string file in Directory.GetFiles(folder)) f.AddFile(new FileInfo(file));
                     Ui.Get<CheckBox>(f, "chkAllFiles").Checked = true;
-                    Ui.Click(f, "btnConvert_Click");
+                    Ui.Click(f, "btnOk_Click");
                 });
                 Dashboard dashboard = ui.Start();
                 TreeView tree = Ui.Get<TreeView>(dashboard, "foldersTreeview");
@@ -212,10 +212,10 @@ namespace QualaTro.Tests
 
                 ui.OnFolder(dialog, folder);
                 scan.PerformClick();
-                Thread first = Ui.Get<Thread>(open, "t");
+                Thread first = Ui.Get<Thread>(open, "scanThread");
                 ui.WhenListed(list, 5, () => { ui.OnFolder(dialog, other); scan.PerformClick(); });
                 ui.WaitFor(() => !first.IsAlive);
-                ui.WaitForThread(open, "t");
+                ui.WaitForThread(open, "scanThread");
                 Assert.Equal(files.OrderBy(f => f), list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
 
                 ui.WaitFor(() => scan.Enabled);
@@ -223,7 +223,7 @@ namespace QualaTro.Tests
                 ui.OnFolder(dialog, folder);
                 scan.PerformClick();
                 ui.WhenListed(list, 5, open.Close);
-                ui.WaitForThread(open, "t");
+                ui.WaitForThread(open, "scanThread");
                 Assert.DoesNotContain(ui.Seen.Skip(before), s => s.StartsWith("MessageBox:"));
             });
         }
@@ -238,7 +238,7 @@ namespace QualaTro.Tests
                 {
                     f.AddFile(new FileInfo(file));
                     Ui.Get<CheckBox>(f, "chkAllFiles").Checked = true;
-                    Ui.Click(f, "btnConvert_Click");
+                    Ui.Click(f, "btnOk_Click");
                 });
                 Dashboard dashboard = ui.Open(ui.Start(), Mail.Folder());
                 int before = ui.Seen.Count;
