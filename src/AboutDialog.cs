@@ -31,8 +31,7 @@ public sealed class AboutDialog : Form
 
 	protected override void Dispose(bool disposing)
 	{
-		bool disposeComponents = disposing && components != null;
-		if (disposeComponents)
+		if (disposing && components != null)
 		{
 			components.Dispose();
 		}

@@ -63,7 +63,7 @@ public sealed class MboxSearchForm : Form
     private RadioButton rdoFromClicked;
     private Button btnClear;
     private DateTimePicker dateTimePickerbeforeclicked;
-    private RadioButton rdoAtachClciked;
+    private RadioButton rdoAttachClicked;
     private ListView listViewResults;
     private ColumnHeader columnHeader1;
     private ColumnHeader columnHeader2;
@@ -153,7 +153,7 @@ public sealed class MboxSearchForm : Form
         {
             MessageBox.Show(ResourceStrings.LookupString(397115022), ResourceStrings.LookupString(397102019), MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
-        else if (txtToName.Text == string.Empty && txtFromName.Text == string.Empty && txtSubject.Text == string.Empty && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
+        else if (txtToName.Text == string.Empty && txtFromName.Text == string.Empty && txtSubject.Text == string.Empty && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == false)
         {
             MessageBox.Show(ResourceStrings.LookupString(397114963), ResourceStrings.LookupString(397102019), MessageBoxButtons.OK, MessageBoxIcon.Information);
             btnStart.Enabled = true;
@@ -227,31 +227,31 @@ public sealed class MboxSearchForm : Form
                 // The radio buttons share Panel2, so Windows Forms keeps at most one of them
                 // checked. The six false tests in each branch only restate that. If none is
                 // checked, nothing is searched.
-                if (rdoToClicked.Checked == true && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
+                if (rdoToClicked.Checked == true && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == false)
                 {
                     searchToInFolder(this.treeViewFolder.Nodes[0]);
                 }
-                else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == true && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
+                else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == true && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == false)
                 {
                     searchFromInFolder(this.treeViewFolder.Nodes[0]);
                 }
-                else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == true && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
+                else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == true && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == false)
                 {
                     searchSubjectInFolder(this.treeViewFolder.Nodes[0]);
                 }
-                else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == true && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
+                else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == true && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == false)
                 {
                     searchBeforeDateInFolder(this.treeViewFolder.Nodes[0]);
                 }
-                else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == true && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
+                else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == true && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == false)
                 {
                     searchAfterDateInFolder(this.treeViewFolder.Nodes[0]);
                 }
-                else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == true && rdoAtachClciked.Checked == false)
+                else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == true && rdoAttachClicked.Checked == false)
                 {
                     searchSameDateInFolder(this.treeViewFolder.Nodes[0]);
                 }
-                else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == true)
+                else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == true)
                 {
                     searchAttachmentInFolder(this.treeViewFolder.Nodes[0]);
                 }
@@ -372,31 +372,31 @@ public sealed class MboxSearchForm : Form
 
                         this.Invoke(new MethodInvoker(showPicLoadingAfterSearch));
 
-                        if (rdoToClicked.Checked == true && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
+                        if (rdoToClicked.Checked == true && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == false)
                         {
                             searchToInMailbox(mboxReader);
                         }
-                        else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == true && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
+                        else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == true && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == false)
                         {
                             searchFromInMailbox(mboxReader);
                         }
-                        else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == true && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
+                        else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == true && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == false)
                         {
                             searchSubjectInMailbox(mboxReader);
                         }
-                        else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == true && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
+                        else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == true && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == false)
                         {
                             searchBeforeDateInMailbox(mboxReader);
                         }
-                        else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == true && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == false)
+                        else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == true && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == false)
                         {
                             searchAfterDateInMailbox(mboxReader);
                         }
-                        else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == true && rdoAtachClciked.Checked == false)
+                        else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == true && rdoAttachClicked.Checked == false)
                         {
                             searchSameDateInMailbox(mboxReader);
                         }
-                        else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAtachClciked.Checked == true)
+                        else if (rdoToClicked.Checked == false && rdoFromClicked.Checked == false && rdoSubjectClicked.Checked == false && rdoBeforeClicked.Checked == false && rdoAfterClicked.Checked == false && rdoSameClicked.Checked == false && rdoAttachClicked.Checked == true)
                         {
                             searchAttachmentInMailbox(mboxReader);
                         }
@@ -1537,7 +1537,7 @@ public sealed class MboxSearchForm : Form
         this.txtFromName = new System.Windows.Forms.TextBox();
         this.checkBoxSelectAll = new System.Windows.Forms.CheckBox();
         this.txtToName = new System.Windows.Forms.TextBox();
-        this.rdoAtachClciked = new System.Windows.Forms.RadioButton();
+        this.rdoAttachClicked = new System.Windows.Forms.RadioButton();
         this.btnExit = new System.Windows.Forms.Button();
         this.dateTimePickerbeforeclicked = new System.Windows.Forms.DateTimePicker();
         this.btnConvert = new System.Windows.Forms.Button();
@@ -1593,7 +1593,7 @@ public sealed class MboxSearchForm : Form
         this.splitContainer1.Panel2.Controls.Add(this.txtFromName);
         this.splitContainer1.Panel2.Controls.Add(this.checkBoxSelectAll);
         this.splitContainer1.Panel2.Controls.Add(this.txtToName);
-        this.splitContainer1.Panel2.Controls.Add(this.rdoAtachClciked);
+        this.splitContainer1.Panel2.Controls.Add(this.rdoAttachClicked);
         this.splitContainer1.Panel2.Controls.Add(this.btnExit);
         this.splitContainer1.Panel2.Controls.Add(this.dateTimePickerbeforeclicked);
         this.splitContainer1.Panel2.Controls.Add(this.btnConvert);
@@ -1688,15 +1688,15 @@ public sealed class MboxSearchForm : Form
         this.txtToName.Size = new System.Drawing.Size(402, 26);
         this.txtToName.TabIndex = 1;
         // 
-        // rdoAtachClciked
+        // rdoAttachClicked
         // 
-        this.rdoAtachClciked.AutoSize = true;
-        this.rdoAtachClciked.Location = new System.Drawing.Point(319, 200);
-        this.rdoAtachClciked.Name = "rdoAtachClciked";
-        this.rdoAtachClciked.Size = new System.Drawing.Size(106, 17);
-        this.rdoAtachClciked.TabIndex = 15;
-        this.rdoAtachClciked.Text = "Has Attachment";
-        this.rdoAtachClciked.UseVisualStyleBackColor = true;
+        this.rdoAttachClicked.AutoSize = true;
+        this.rdoAttachClicked.Location = new System.Drawing.Point(319, 200);
+        this.rdoAttachClicked.Name = "rdoAttachClicked";
+        this.rdoAttachClicked.Size = new System.Drawing.Size(106, 17);
+        this.rdoAttachClicked.TabIndex = 15;
+        this.rdoAttachClicked.Text = "Has Attachment";
+        this.rdoAttachClicked.UseVisualStyleBackColor = true;
         // 
         // btnExit
         // 

@@ -53,7 +53,7 @@ namespace QualaTro.Tests
             Assert.Equal(new[] { "Hello Bob", "Report" }, Find(ui, search, Labelled(search, "Arrived before"), s => Date(s, 3)));
             Assert.Equal(new[] { "", "Hello Bob", "Imap one", "Sub mail" }, Find(ui, search, Labelled(search, "On or After Date"), s => Date(s, 4)));
             Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoSameClicked", s => Date(s, 2)));
-            Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoAtachClciked"));
+            Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoAttachClicked"));
             Assert.Equal(3, Ui.Get<ListView>(search, "listViewResults").Items[0].ImageIndex);
             Assert.Contains("MessageBox:1" + ResourceStrings.LookupString(397114924), ui.Seen);
         }
@@ -83,7 +83,7 @@ namespace QualaTro.Tests
                 MboxSearchForm search = Search(ui, ui.Open(ui.Start(), folder, thunderbird: true));
                 Ui.Get<TreeView>(search, "treeViewFolder").Nodes[0].Checked = true;
                 Assert.Equal(new[] { "", "Hello Bob", "Sub mail" }, Find(ui, search, "rdoToClicked", s => Text(s, "txtToName", "bob")));
-                Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoAtachClciked"));
+                Assert.Equal(new[] { "Report" }, Find(ui, search, "rdoAttachClicked"));
             });
         }
 

@@ -12,8 +12,7 @@ namespace QualaTro.Properties
         {
             get
             {
-                Settings settings = defaultInstance;
-                return settings;
+                return defaultInstance;
             }
         }
 
