@@ -1179,8 +1179,8 @@ public sealed class MboxSearchForm : Form
     }
     #endregion
 
-    #region listViewStations_MouseDoubleClick ~
-    private void listViewStations_MouseDoubleClick(object sender, MouseEventArgs e)
+    #region listViewResults_MouseDoubleClick ~
+    private void listViewResults_MouseDoubleClick(object sender, MouseEventArgs e)
     {
         if (listViewResults.SelectedItems.Count > 0)
         {
@@ -1770,7 +1770,7 @@ public sealed class MboxSearchForm : Form
         this.listViewResults.TabIndex = 1;
         this.listViewResults.UseCompatibleStateImageBehavior = false;
         this.listViewResults.View = System.Windows.Forms.View.Details;
-        this.listViewResults.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listViewStations_MouseDoubleClick);
+        this.listViewResults.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listViewResults_MouseDoubleClick);
         // 
         // columnHeader1
         // 

@@ -813,7 +813,7 @@ namespace QualaTro
             }
         }
 
-        private void lblClick_Click(object sender, EventArgs e)
+        private void lblAttachments_Click(object sender, EventArgs e)
         {
             if (tabDashboard.SelectedTab != tabDashboard.TabPages[1])
             {
@@ -837,7 +837,7 @@ namespace QualaTro
 
         #region FileMenu
 
-        private void QuitToolStripMenuItem_Click(object sender, EventArgs e)
+        private void quitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             exitToolStripMenuItem_Click(sender, e);
         }
@@ -922,7 +922,7 @@ namespace QualaTro
             }
         }
 
-        private void lblResult_Click(object sender, EventArgs e)
+        private void lblStop_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1789,7 +1789,7 @@ namespace QualaTro
             this.lblStop.Size = new Size(54, 20);
             this.lblStop.Text = ResourceStrings.LookupString(397103751);
             this.lblStop.Visible = false;
-            this.lblStop.Click += new EventHandler(this.lblResult_Click);
+            this.lblStop.Click += new EventHandler(this.lblStop_Click);
             // 
             // notifyIcon
             // 
@@ -2036,7 +2036,7 @@ namespace QualaTro
             this.lblAttachments.TabIndex = 3;
             this.lblAttachments.Text = ResourceStrings.LookupString(397104741);
             this.lblAttachments.TextAlign = ContentAlignment.MiddleRight;
-            this.lblAttachments.Click += new EventHandler(this.lblClick_Click);
+            this.lblAttachments.Click += new EventHandler(this.lblAttachments_Click);
             // 
             // lblDetails
             // 
@@ -2326,7 +2326,7 @@ namespace QualaTro
             this.quitToolStripMenuItem.ShortcutKeys = Keys.F4 | Keys.Alt;
             this.quitToolStripMenuItem.Size = new Size(167, 22);
             this.quitToolStripMenuItem.Text = ResourceStrings.LookupString(397103661);
-            this.quitToolStripMenuItem.Click += new EventHandler(this.QuitToolStripMenuItem_Click);
+            this.quitToolStripMenuItem.Click += new EventHandler(this.quitToolStripMenuItem_Click);
             // 
             // helpToolStripMenuItem
             // 

@@ -155,7 +155,7 @@ namespace QualaTro.Tests
                 results.Items[1].Selected = true;
                 string window = null;
                 ui.On<MessageViewForm>(f => { window = Ui.Get<Label>(f, "_subject").Text; f.Close(); });
-                Ui.Click(search, "listViewStations_MouseDoubleClick");
+                Ui.Click(search, "listViewResults_MouseDoubleClick");
                 Assert.Equal(ResourceStrings.LookupString(397101475) + "Hello Bob", window);
 
                 Ui.Click(search, "saveAsMSGToolStripMenuItem_Click");

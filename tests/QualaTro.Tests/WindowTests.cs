@@ -88,7 +88,7 @@ namespace QualaTro.Tests
             {
                 Dashboard dashboard = LoadInbox(ui);
                 TabControl tabs = Ui.Get<TabControl>(dashboard, "tabDashboard");
-                Ui.Click(dashboard, "lblClick_Click");
+                Ui.Click(dashboard, "lblAttachments_Click");
                 Assert.Equal(1, tabs.SelectedIndex);
                 bool shown = Ui.Get<Panel>(dashboard, "panDashboard").Visible;
                 Ui.Click(dashboard, "lblDetails_Click");
