@@ -22,6 +22,7 @@ namespace QualaTro.Tests
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         private readonly List<KeyValuePair<string, Action<Form>>> handlers = new List<KeyValuePair<string, Action<Form>>>();
         private readonly HashSet<Form> known = new HashSet<Form>();
+        private readonly Dictionary<Form, Action<Form>> boxes = new Dictionary<Form, Action<Form>>();
 
         /// <summary>Each window answered: its type name, or "MessageBox:" and its text.</summary>
         public readonly List<string> Seen = new List<string>();
@@ -84,6 +85,13 @@ namespace QualaTro.Tests
         private void Answer(object sender, EventArgs e)
         {
             known.RemoveWhere(f => !f.Visible);
+            // A message box shown from a worker thread can drop an answer that comes before its
+            // loop runs, so one still shown is answered again.
+            foreach (KeyValuePair<Form, Action<Form>> box in boxes.ToList())
+            {
+                if (box.Key.IsDisposed || !box.Key.Visible) boxes.Remove(box.Key);
+                else try { box.Key.BeginInvoke(box.Value, box.Key); } catch (InvalidOperationException) { }
+            }
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!form.Visible || !known.Add(form)) continue;
@@ -92,6 +100,7 @@ namespace QualaTro.Tests
                 int i = handlers.FindIndex(h => h.Key == name);
                 Action<Form> answer = i >= 0 ? handlers[i].Value : f => f.DialogResult = DialogResult.Cancel;
                 if (i >= 0) handlers.RemoveAt(i);
+                if (name == "MessageBoxForm") boxes[form] = answer;
                 form.BeginInvoke(answer, form);
             }
         }
